@@ -226,6 +226,12 @@ namespace CYSABEX
         }
 
 
+        private void ExitMenuItem_Click(object sender, EventArgs e)
+        {
+            // Closing runs FormClosing, which saves the setup as on any close.
+            this.Close();
+        }
+
         private void SaveSetupMenuItem_Click(object sender, EventArgs e)
         {
             SaveFileDialog sfd = new SaveFileDialog();
