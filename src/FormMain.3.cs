@@ -192,6 +192,7 @@ namespace CYSABEX
                         Module1.slowscope = false;
                         Module1.horscaledis = 1.0016f;
                         pixelsPerPicoSecond = 0.00320;
+                        picoSecondsPerPixel = 312.5;
                         break;
                     case "50ns/div":
                         labelTimeDiv.Text = "50ns/div";
@@ -201,6 +202,7 @@ namespace CYSABEX
                         Module1.slowscope = false;
                         Module1.horscaledis = 1.00000f;
                         pixelsPerPicoSecond = 0.001280;
+                        picoSecondsPerPixel = 781.25;
                         break;
                     case "100ns/div":
                         labelTimeDiv.Text = "100ns/div";
@@ -208,6 +210,7 @@ namespace CYSABEX
                         Module1.slowscope = false;
                         Module1.horscaledis = 1.00000f;
                         pixelsPerPicoSecond = 0.000640;
+                        picoSecondsPerPixel = 1562.5;
                         break;
                     case "200ns/div":
                         labelTimeDiv.Text = "200ns/div";
@@ -216,6 +219,8 @@ namespace CYSABEX
                         Module1.trezps = 3125; Module1.sampfrequency = 0.32 * (Math.Pow(10, 9));
                         Module1.slowscope = false;
                         Module1.horscaledis = 1.00000f;
+                        pixelsPerPicoSecond = 0.000320;
+                        picoSecondsPerPixel = 3125;
                         break;
                     case "500ns/div":
                         labelTimeDiv.Text = "500ns/div";

@@ -55,7 +55,7 @@ namespace CYSABEX
             tabControlTriggerSource.SelectedTab = tabPageTR1;// Select the necessary trigger channel here
             buttonSetTrLevelToZero.PerformClick();
 
-            _forthFormCalibration.textBoxCalStatus.Text = "Ready for CH1 AND CH2 offset calibration @10mV/div, Click on  <Cal OffsetL>  after CH1 AND CH2 display is visible";
+            _forthFormCalibration.textBoxCalStatus.Text = "Ready for CH1 AND CH2 offset calibration @10mV/div, Click on  <Cal OffsetH>  after CH1 AND CH2 display is visible";
 
             buttonRun.PerformClick();
 
@@ -348,9 +348,7 @@ namespace CYSABEX
             checkBoxEnableCH2.CheckState = CheckState.Checked;
             comboBoxVoltDivCH1.Text = "0.1V";
             comboBoxVoltDivCH2.Text = "0.1V";
-            // Set to 200ps/div even though the status text below says 20ns/div; frequencyCH1 is
-            // measured at whatever base is set here.
-            comboBoxTimeDiv.Text = "200ps/div";
+            comboBoxTimeDiv.Text = "20ns/div";
 
             tabControlTriggerSource.SelectedTab = tabPageTR1;// Select the necessary trigger channel here
             buttonSetTrLevelToZero.PerformClick();

@@ -65,7 +65,7 @@ namespace CYSABEX{
                         Module1.fsadccounts = (int)Convert.ToInt32(Module1.fsadcinmv2 * 4096 / Module1.sch2adc12fs); //output before pre-amps +-8.1V is 16v FS /
                         Module1.adc12scalech2 = (float)(512.0f / (Module1.fsadccounts + 1));  //resolution to screen
                         Module1.ch2ofsetp = Convert.ToInt32(Module1.ch1r8voffset * 512 / Module1.fsadcinmv2);
-                        Module1.ampgainch1 = 2;
+                        Module1.ampgainch2 = 2;
 
                         // CmdData[1] and [2] carry the CH1 and CH2 gains. [3] to [5] are zeroed. A
                         // false return from sendk throws and lands in the outer catch, so the user
