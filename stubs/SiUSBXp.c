@@ -5,7 +5,9 @@
  * simulates one device (none when SIUSBXP_DEVICES=0) that answers the program's 8-byte packets.
  *
  * The simulated inputs: CH1 a 10 MHz sine of 1000 mVpp, CH2 a 10 MHz sine of 500 mVpp, and both
- * trigger inputs the same 10 MHz sine of 1000 mVpp, all in phase.
+ * trigger inputs the same 10 MHz sine of 1000 mVpp, all in phase. The sampler is started through a
+ * 5100 ps trigger insertion delay and sees the inputs through their delay lines (CH1 6180 ps, CH2
+ * 6000 ps), the delays that the program assumes by default.
  */
 #include <math.h>
 #include <stdint.h>
@@ -27,6 +29,7 @@
 #define CH1_AMPLITUDE_MV 500.0
 #define CH2_AMPLITUDE_MV 250.0
 #define TRIGGER_AMPLITUDE_MV 500.0
+#define TRIGGER_INSERTION_PS 5100
 #define LINEARITY_POINTS 8000
 
 static const char *description = "USB sampler ds8gaa (stand-in)";
@@ -45,6 +48,7 @@ static int triggerDelay;
 static int gainCode[3] = {0, 2, 2};
 static int offsetPs[3];
 static int resolutionPs = 1;
+static const int inputDelayPs[3] = {0, 6180, 6000};
 
 /* Calibration words for the addresses 0xA400..0xA43F. */
 static int calibration[0x40] = {
@@ -89,8 +93,8 @@ static double input_mv(double amplitude, double phase, double ps)
     return amplitude * sin(phase + 2.0 * M_PI * SIGNAL_HZ * ps * 1e-12);
 }
 
-/* Samples k = 0..count-1 at offset + k * resolution ps after the trigger, or NO_TRIGGER when the
- * level lies outside the trigger input's swing. */
+/* Samples k = 0..count-1 at offset + k * resolution ps after the trigger has reached the sampler,
+ * or NO_TRIGGER when the level lies outside the trigger input's swing. */
 static void send_samples(int count, int channel)
 {
     double level = (triggerCount - 2048) / 2.0;
@@ -104,7 +108,7 @@ static void send_samples(int count, int channel)
     double amplitude = channel == 2 ? CH2_AMPLITUDE_MV : CH1_AMPLITUDE_MV;
     int countsPerMv = gainCode[channel] == 1 ? 3 : 1;
     for (int k = 0; k < count; k++) {
-        double ps = offsetPs[channel] + (double)k * resolutionPs;
+        double ps = offsetPs[channel] + (double)k * resolutionPs + TRIGGER_INSERTION_PS - inputDelayPs[channel];
         long counts = lround(2048 + input_mv(amplitude, phase, ps) * countsPerMv);
         answer_word(counts < 0 ? 0 : counts > 4095 ? 4095 : (int)counts);
     }

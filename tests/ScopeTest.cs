@@ -48,6 +48,10 @@ namespace CYSABEX.Tests
             folder = Path.Combine(Path.GetTempPath(), "cysabex-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(folder);
             Directory.SetCurrentDirectory(folder);
+            foreach (FieldInfo shared in typeof(Module1).GetFields(BindingFlags.Static | BindingFlags.Public))
+            {
+                shared.SetValue(null, shared.FieldType.IsValueType ? Activator.CreateInstance(shared.FieldType) : null);
+            }
             typeof(Module1).TypeInitializer.Invoke(null, null);
         }
 
@@ -107,15 +111,15 @@ namespace CYSABEX.Tests
                     open.Close();
                     open.Dispose();
                 }
-                typeof(FormMain).Assembly.GetType("CYSABEX.Program").GetMethod("OnApplicationExit").Invoke(null, new object[] { null, EventArgs.Empty });
+                Program.OnApplicationExit(null, EventArgs.Empty);
             });
             Directory.SetCurrentDirectory(Path.GetTempPath());
             Directory.Delete(folder, true);
         }
 
-        protected T Find<T>(string name) where T : Control
+        protected T Find<T>(string name, Form owner = null) where T : Control
         {
-            return (T)form.Controls.Find(name, true).Single();
+            return (T)(owner ?? form).Controls.Find(name, true).Single();
         }
 
         protected T Field<T>(string name, object owner = null)
@@ -131,7 +135,7 @@ namespace CYSABEX.Tests
 
         protected void Click(string name, Form owner = null)
         {
-            (owner ?? form).Controls.Find(name, true).OfType<Button>().Single().PerformClick();
+            Find<Button>(name, owner).PerformClick();
         }
 
         protected void ClickMenu(string name)
@@ -161,8 +165,12 @@ namespace CYSABEX.Tests
             TickUntil(() => channel == 1 ? Module1.ch1sampled : Module1.ch2sampled);
         }
 
+        /// <summary>
+        /// Runs CH1 at 20ns/div, where two periods of the stand-in's sine fill the screen.
+        /// </summary>
         protected void RunCH1()
         {
+            Find<ComboBox>("comboBoxTimeDiv").Text = "20ns/div";
             Find<CheckBox>("checkBoxEnableCH1").Checked = true;
             Click("buttonRun");
             NextFrame();
