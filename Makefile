@@ -15,4 +15,4 @@ run: build
 test:
 	dotnet build tests/CYSABEX.Tests.csproj
 	gcc -shared -fPIC -O2 -o $(TESTBIN)/libSiUSBXp.so $(STANDIN) -lm
-	cd $(TESTBIN) && xvfb-run -a mono xunit.console.exe CYSABEX.Tests.dll -noshadow
+	cd $(TESTBIN) && xvfb-run -a -s "-screen 0 1600x1200x24" mono xunit.console.exe CYSABEX.Tests.dll -noshadow
