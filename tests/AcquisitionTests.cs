@@ -38,7 +38,7 @@ namespace CYSABEX.Tests
                 Assert.NotEmpty(Pixels(Field<Bitmap>("bmpGridAndSine"), Color.Yellow));
 
                 Click("buttonStop");
-                TickUntil(() => true, 1);
+                Tick();
                 Assert.Equal("Stopped", Find<TextBox>("textBoxMainStatus").Text);
                 Assert.Equal(frame, CH1Frame());
                 Assert.NotEmpty(Pixels(Field<Bitmap>("bmpGridAndSine"), Color.Yellow));
@@ -247,7 +247,8 @@ namespace CYSABEX.Tests
                 Find<CheckBox>("checkBoxEnableCH1").Checked = true;
                 Click("buttonRun");
                 TickUntil(() => Module1.istate == "scope", 5);
-                TickUntil(() => Module1.istate == "scope", 3);
+                Tick(3);
+                Assert.Equal("scope", Module1.istate);
                 Assert.False(Module1.ch1sampled);
             });
         }

@@ -143,6 +143,14 @@ namespace CYSABEX.Tests
             Field<ToolStripMenuItem>(name).PerformClick();
         }
 
+        protected void Tick(int times = 1)
+        {
+            for (int i = 0; i < times; i++)
+            {
+                Call("timer1_Tick", form, EventArgs.Empty);
+            }
+        }
+
         /// <summary>
         /// Steps the acquisition timer until done holds; fails after max steps.
         /// </summary>
@@ -150,7 +158,7 @@ namespace CYSABEX.Tests
         {
             for (int i = 0; i < max && !done(); i++)
             {
-                Call("timer1_Tick", form, EventArgs.Empty);
+                Tick();
             }
             Assert.True(done(), "state " + Module1.istate + ", status " + Find<TextBox>("textBoxMainStatus").Text);
         }
