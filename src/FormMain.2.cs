@@ -458,10 +458,10 @@ namespace CYSABEX
 
             //***********************
             Module1.deltavpp1 = maxtemp - s;
-            // Vpp in volts = pixel swing × full-scale mV / 512 / 1000 × probe attenuation. Example: a
-            // swing of 256 px at 1000 mV full scale gives 0.5 V with a x1 probe.
-            VppCH1 = (Module1.deltavpp1 * Module1.fsadcinmv1) / 512 * 0.001 * probeAttenCH1;
-            deltavpp = ((((Module1.deltavpp1) * Module1.fsadcinmv1) / 512) * 0.001) * probeAttenCH1;
+            // Vpp in volts = pixel swing × full-scale mV / 1024 / 1000 × probe attenuation. Example: a
+            // swing of 256 px at 1000 mV full scale gives 0.25 V with a x1 probe.
+            VppCH1 = (Module1.deltavpp1 * Module1.fsadcinmv1) / 1024 * 0.001 * probeAttenCH1;
+            deltavpp = ((((Module1.deltavpp1) * Module1.fsadcinmv1) / 1024) * 0.001) * probeAttenCH1;
             // The value is round-tripped through a string with the current culture before it is
             // formatted.
             deltavpp = double.Parse(deltavpp.ToString(), System.Globalization.NumberStyles.Any);
@@ -784,8 +784,8 @@ namespace CYSABEX
             //***********************
 
             Module1.deltavpp2 = maxtemp - s;
-            VppCH2 = (Module1.deltavpp2 * Module1.fsadcinmv2) / 512 * 0.001 * probeAttenCH2;
-            deltavpp = ((((Module1.deltavpp2) * Module1.fsadcinmv2) / 512) * 0.001) * probeAttenCH2;
+            VppCH2 = (Module1.deltavpp2 * Module1.fsadcinmv2) / 1024 * 0.001 * probeAttenCH2;
+            deltavpp = ((((Module1.deltavpp2) * Module1.fsadcinmv2) / 1024) * 0.001) * probeAttenCH2;
             deltavpp = double.Parse(deltavpp.ToString(), System.Globalization.NumberStyles.Any);
             strvppCH = "Vpp:" + deltavpp.ToString("N3") + "V";
             if (measureCH2pos1 == "Vpp") labelMeasCH21.Text = strvppCH;

@@ -308,10 +308,10 @@ namespace CYSABEX
                     double ch1Time = i * picoSecondsPerPixel;
 
                     // Sample i is read from index i + 1, so the buffers must hold at least 641
-                    // entries. The raw value minus the channel position is scaled by full scale
-                    // over 2048.
-                    double ch1Value = (Module1.bufferch1[i + 1] - Module1.CH1pos) * Module1.fsadcinmv1 / (1024 * 2.0);
-                    double ch2Value = (Module1.bufferch2[i + 1] - Module1.CH2pos) * Module1.fsadcinmv2 / (1024 * 2.0);
+                    // entries. The raw value minus the channel position is scaled as the trace and
+                    // Vpp are: counts to pixels, full scale over 1024 per pixel, times the probe.
+                    double ch1Value = (Module1.bufferch1[i + 1] - Module1.CH1pos) * Module1.adc12scalech1 * Module1.fsadcinmv1 / 1024.0 * probeAttenCH1;
+                    double ch2Value = (Module1.bufferch2[i + 1] - Module1.CH2pos) * Module1.adc12scalech2 * Module1.fsadcinmv2 / 1024.0 * probeAttenCH2;
 
                     writer.WriteLine($"{ch1Time:F2}\t{ch1Value:F2}\t{ch2Value:F2}");
                 }

@@ -4,8 +4,10 @@
  * beside CYSABEX.exe, it takes the place of SiUSBXp.dll (Mono maps the DllImport to it) and
  * simulates one device (none when SIUSBXP_DEVICES=0) that answers the program's 8-byte packets.
  *
- * The simulated inputs: CH1 a 10 MHz sine of 1000 mVpp, CH2 a 10 MHz sine of 500 mVpp, and both
- * trigger inputs the same 10 MHz sine of 1000 mVpp, all in phase. The sampler is started through a
+ * The simulated inputs: CH1 a 10 MHz sine of 1000 mVpp, CH2 a 10 MHz sine of 500 mVpp (the
+ * environment's SIUSBXP_CH1_MVPP and SIUSBXP_CH2_MVPP, read at each frame, change them), and both
+ * trigger inputs the same 10 MHz sine of 1000 mVpp, all in phase. The ADC gives 2 counts per mV at
+ * gain code 2 and 6 at gain code 1, with 2048 at 0 V. The sampler is started through a
  * 5100 ps trigger insertion delay and sees the inputs through their delay lines (CH1 6180 ps, CH2
  * 6000 ps), the delays that the program assumes by default.
  */
@@ -26,8 +28,8 @@
 #define QUEUE_SIZE 65536
 
 #define SIGNAL_HZ 10e6
-#define CH1_AMPLITUDE_MV 500.0
-#define CH2_AMPLITUDE_MV 250.0
+#define CH1_MVPP 1000.0
+#define CH2_MVPP 500.0
 #define TRIGGER_AMPLITUDE_MV 500.0
 #define TRIGGER_INSERTION_PS 5100
 #define LINEARITY_POINTS 8000
@@ -88,6 +90,13 @@ static void answer_ack(int command)
     answer(0);
 }
 
+/* The peak amplitude of a channel's input: half the mVpp that the environment sets, or the default. */
+static double input_amplitude(const char *name, double mvpp)
+{
+    const char *setting = getenv(name);
+    return (setting != NULL && *setting != '\0' ? atof(setting) : mvpp) / 2.0;
+}
+
 static double input_mv(double amplitude, double phase, double ps)
 {
     return amplitude * sin(phase + 2.0 * M_PI * SIGNAL_HZ * ps * 1e-12);
@@ -105,8 +114,9 @@ static void send_samples(int count, int channel)
     double phase = asin(level / TRIGGER_AMPLITUDE_MV);
     if (triggerCode == 2 || triggerCode == 22)
         phase = M_PI - phase;
-    double amplitude = channel == 2 ? CH2_AMPLITUDE_MV : CH1_AMPLITUDE_MV;
-    int countsPerMv = gainCode[channel] == 1 ? 3 : 1;
+    double amplitude = channel == 2 ? input_amplitude("SIUSBXP_CH2_MVPP", CH2_MVPP)
+                                    : input_amplitude("SIUSBXP_CH1_MVPP", CH1_MVPP);
+    int countsPerMv = gainCode[channel] == 1 ? 6 : 2;
     for (int k = 0; k < count; k++) {
         double ps = offsetPs[channel] + (double)k * resolutionPs + TRIGGER_INSERTION_PS - inputDelayPs[channel];
         long counts = lround(2048 + input_mv(amplitude, phase, ps) * countsPerMv);

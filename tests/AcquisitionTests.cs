@@ -33,7 +33,7 @@ namespace CYSABEX.Tests
                 RunCH1();
                 Assert.Equal("Running", Find<TextBox>("textBoxMainStatus").Text);
                 int[] frame = CH1Frame();
-                Assert.InRange(frame.Max() - frame.Min(), 990, 1010);
+                Assert.InRange(frame.Max() - frame.Min(), 1980, 2020);
                 Assert.True(frame[10] > 2048, "the rising edge on TR1 starts the frame");
                 Assert.NotEmpty(Pixels(Field<Bitmap>("bmpGridAndSine"), Color.Yellow));
 
@@ -72,12 +72,28 @@ namespace CYSABEX.Tests
                 NextFrame();
                 Assert.InRange(Field<double>("VppCH1"), 9.7, 10.3);
 
+                Environment.SetEnvironmentVariable("SIUSBXP_CH1_MVPP", "500");
                 Find<TextBox>("textBoxProbeAttenCH1").Text = "1";
                 Find<ComboBox>("comboBoxVoltDivCH1").Text = "10mV";
                 NextFrame();
                 int[] frame = CH1Frame();
                 Assert.InRange(frame.Max() - frame.Min(), 2970, 3030);
-                Assert.InRange(Field<double>("VppCH1"), 0.97, 1.03);
+                Assert.InRange(Field<double>("VppCH1"), 0.485, 0.515);
+            });
+        }
+
+        [Fact]
+        public void TheTraceMatchesTheGridAndTheVppReadout()
+        {
+            OnUi(() =>
+            {
+                Start();
+                Find<ComboBox>("comboBoxMeasureType").Text = "Vpp";
+                Click("buttonAddMeasurement");
+                RunCH1();
+                int[] rows = Module1.m.Skip(4).Take(637).ToArray();
+                Assert.InRange(rows.Max() - rows.Min(), 316, 324);
+                Assert.Equal("Vpp:1.000V", Find<Label>("labelMeasCH11").Text);
             });
         }
 
@@ -86,11 +102,12 @@ namespace CYSABEX.Tests
         {
             OnUi(() =>
             {
+                Environment.SetEnvironmentVariable("SIUSBXP_CH1_MVPP", "500");
                 Start();
                 Find<ComboBox>("comboBoxVoltDivCH1").Text = "10mV";
                 Find<ComboBox>("comboBoxVoltDivCH2").Text = "1V";
                 RunCH1();
-                Assert.InRange(Field<double>("VppCH1"), 0.97, 1.03);
+                Assert.InRange(Field<double>("VppCH1"), 0.485, 0.515);
             });
         }
 

@@ -75,18 +75,21 @@ namespace CYSABEX.Tests
         {
             OnUi(() =>
             {
+                Environment.SetEnvironmentVariable("SIUSBXP_CH1_MVPP", "500");
                 FormCalibration calibration = OpenCalibration();
-                Click("buttonSetGainLowCH1", calibration);
+                Click("buttonReadAll", calibration);
+                calibration.textBoxCalReferencemVpp.Text = "500";
+                Click("buttonSetGainHighCH1", calibration);
                 NextFrame();
-                Click("buttonCalGainLowCH1", calibration);
-                Assert.StartsWith("CH1 low gain calibration factor calculated", calibration.textBoxCalStatus.Text);
-                Assert.InRange(int.Parse(calibration.vGainLowCH1.Text), -300, 300);
+                Click("buttonCalGainHighCH1", calibration);
+                Assert.StartsWith("CH1 high gain calibration factor calculated", calibration.textBoxCalStatus.Text);
+                Assert.InRange(int.Parse(calibration.vGainHighCH1.Text), 9900, 10100);
 
-                string factor = calibration.vGainLowCH1.Text;
+                string factor = calibration.vGainHighCH1.Text;
                 calibration.textBoxCalReferencemVpp.Text = "2000";
-                Click("buttonCalGainLowCH1", calibration);
+                Click("buttonCalGainHighCH1", calibration);
                 Assert.StartsWith("Sampled data is out of range", messages.Last());
-                Assert.Equal(factor, calibration.vGainLowCH1.Text);
+                Assert.Equal(factor, calibration.vGainHighCH1.Text);
             });
         }
 

@@ -78,7 +78,7 @@ namespace CYSABEX.Tests
         }
 
         [Fact]
-        public void SaveSamplePointsWritesTheTimeAndTheSineOfEachColumn()
+        public void SaveSamplePointsWritesTheTimeAndTheSineOfEachColumnInMillivoltsAtTheProbe()
         {
             OnUi(() =>
             {
@@ -95,7 +95,15 @@ namespace CYSABEX.Tests
                 {
                     Assert.Equal(Math.Sign(Module1.bufferch1[i + 1] - Module1.CH1pos), Math.Sign(rows[i][1]));
                 }
-                Assert.True(rows.Max(r => r[1]) > 0 && rows.Min(r => r[1]) < 0);
+                Assert.InRange(rows.Max(r => r[1]), 490, 510);
+                Assert.InRange(rows.Min(r => r[1]), -510, -490);
+
+                Find<TextBox>("textBoxProbeAttenCH1").Text = "10";
+                NextFrame();
+                Call("SaveSamplePointsToFile", path);
+                double[] ch1 = File.ReadAllLines(path).Skip(1).Select(l => double.Parse(l.Split('\t')[1])).ToArray();
+                Assert.InRange(ch1.Max(), 4900, 5100);
+                Assert.InRange(ch1.Min(), -5100, -4900);
             });
         }
     }

@@ -48,6 +48,8 @@ namespace CYSABEX.Tests
             folder = Path.Combine(Path.GetTempPath(), "cysabex-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(folder);
             Directory.SetCurrentDirectory(folder);
+            Environment.SetEnvironmentVariable("SIUSBXP_CH1_MVPP", null);
+            Environment.SetEnvironmentVariable("SIUSBXP_CH2_MVPP", null);
             foreach (FieldInfo shared in typeof(Module1).GetFields(BindingFlags.Static | BindingFlags.Public))
             {
                 shared.SetValue(null, shared.FieldType.IsValueType ? Activator.CreateInstance(shared.FieldType) : null);
