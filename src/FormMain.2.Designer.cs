@@ -215,7 +215,7 @@ namespace CYSABEX
             this.labelVoltDivCH2.Name = "labelVoltDivCH2";
             this.labelVoltDivCH2.Size = new System.Drawing.Size(64, 28);
             this.labelVoltDivCH2.TabIndex = 17;
-            this.labelVoltDivCH2.Text = "0.1V";
+            this.labelVoltDivCH2.Text = "0.2V";
             this.labelVoltDivCH2.Click += new System.EventHandler(this.label13_Click);
             // 
             // labelVoltDivCH1
@@ -227,7 +227,7 @@ namespace CYSABEX
             this.labelVoltDivCH1.Name = "labelVoltDivCH1";
             this.labelVoltDivCH1.Size = new System.Drawing.Size(64, 28);
             this.labelVoltDivCH1.TabIndex = 16;
-            this.labelVoltDivCH1.Text = "50mV";
+            this.labelVoltDivCH1.Text = "0.2V";
             this.labelVoltDivCH1.Click += new System.EventHandler(this.labelVoltDivCH1_Click);
             // 
             // labelMeasCH24

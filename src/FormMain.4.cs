@@ -689,7 +689,7 @@ namespace CYSABEX
 							{
 								if (checkBoxDrawDots.Checked)
 								{
-									bmpGridAndSine.SetPixel(i12 + GridLocationLeft, (int)y2 + GridLocationTop, Color.Yellow);
+									bmpGridAndSine.SetPixel(i12 + GridLocationLeft, (int)y2 + GridLocationTop, ColorCH1);
 								}
 								else
 								{
@@ -698,7 +698,7 @@ namespace CYSABEX
 									// current point matters.
 									using (Graphics Graphic1 = Graphics.FromImage(bmpGridAndSine))
 									{
-										Pen pen1 = new Pen(Color.Yellow);
+										Pen pen1 = new Pen(ColorCH1);
 										Graphic1.DrawLine(pen1, Convert.ToInt32(x1 + GridLocationLeft), Convert.ToInt32(y1 + GridLocationTop), Convert.ToInt32(i12 + GridLocationLeft), Convert.ToInt32(y2 + GridLocationTop));
 									}
 								}

@@ -263,6 +263,8 @@ namespace CYSABEX
                 string path = sfd.FileName;
                 try
                 {
+                    Invalidate(true); // repaint what the dialog covered before the screen is copied
+                    Application.DoEvents();
                     SaveScreenGrabOfPanel(panel1, path); // Call the method to save the screenshot
                 }
                 catch (Exception ex)
@@ -354,8 +356,8 @@ namespace CYSABEX
         {
             try
             {
-                double.Parse(textBoxProbeAttenCH1.Text);
-                probeAttenCH1 = Convert.ToDouble (double.Parse(textBoxProbeAttenCH1.Text));
+                double.Parse(textBoxProbeAttenCH2.Text);
+                probeAttenCH2 = Convert.ToDouble (double.Parse(textBoxProbeAttenCH2.Text));
                 UpdateVrticalScaleCH2(); 
                 Module1.istate = "changes";
             }

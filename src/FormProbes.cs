@@ -31,7 +31,7 @@ namespace CYSABEX
         }
 
         /// <summary>
-        /// The value in the box, or the old one when the text is not a number.
+        /// The value in the box, or the old one when the text is not a number that int can hold.
         /// </summary>
         private static int ParseDelay(string text, int value)
         {
@@ -39,7 +39,7 @@ namespace CYSABEX
             {
                 return Convert.ToInt32(double.Parse(text));
             }
-            catch (FormatException)
+            catch (Exception e) when (e is FormatException || e is OverflowException)
             {
                 return value;
             }

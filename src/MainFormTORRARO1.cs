@@ -227,8 +227,8 @@ namespace CYSABEX{
             
         }
         /// <summary>
-        /// Copies the on-screen pixels of the panel's client area to a PNG. Any window covering the
-        /// panel is captured as well.
+        /// Copies the on-screen pixels of the panel's client area to a BMP, JPEG or PNG file, as the
+        /// path's extension names. Any window covering the panel is captured as well.
         /// </summary>
         public static void SaveScreenGrabOfPanel(Control panel, string path)
         {
@@ -242,7 +242,8 @@ namespace CYSABEX{
                     g.CopyFromScreen(bounds.Location, Point.Empty, bounds.Size);
                 }
 
-                bitmap.Save(path, ImageFormat.Png);
+                string extension = System.IO.Path.GetExtension(path).ToLowerInvariant();
+                bitmap.Save(path, extension == ".bmp" ? ImageFormat.Bmp : extension == ".jpg" || extension == ".jpeg" ? ImageFormat.Jpeg : ImageFormat.Png);
             }
         }
 

@@ -7,8 +7,17 @@ namespace CYSABEX.Tests
 {
     public class DialogTests : ScopeTest
     {
+        private static bool HasRed(Bitmap screen)
+        {
+            for (int x = 28; x < 664; x++)
+                for (int y = 21; y < 533; y++)
+                    if (screen.GetPixel(x, y).ToArgb() == Color.Red.ToArgb())
+                        return true;
+            return false;
+        }
+
         [Fact]
-        public void AColourAppliedToCH1DrawsItsFramesAndIsSaved()
+        public void AColourAppliedToCH1DrawsItsFramesAndItsStoppedRecordAndIsSaved()
         {
             OnUi(() =>
             {
@@ -19,12 +28,11 @@ namespace CYSABEX.Tests
                 options.buttonColor.BackColor = Color.Red;
                 Click("buttonApply", options);
                 RunCH1();
-                Bitmap screen = Field<Bitmap>("bmpGridAndSine");
-                bool red = false;
-                for (int x = 28; x < 664 && !red; x++)
-                    for (int y = 21; y < 533 && !red; y++)
-                        red = screen.GetPixel(x, y).ToArgb() == Color.Red.ToArgb();
-                Assert.True(red);
+                Assert.True(HasRed(Field<Bitmap>("bmpGridAndSine")));
+                Click("buttonStop");
+                Tick();
+                Assert.Equal("Stopped", Find<TextBox>("textBoxMainStatus").Text);
+                Assert.True(HasRed(Field<Bitmap>("bmpGridAndSine")));
                 string path = Path.Combine(folder, "setup.txt");
                 Call("saveconfigsmon", path);
                 Assert.Equal("255,0,0", SetupValue(path, "ColorCH1"));
@@ -52,7 +60,7 @@ namespace CYSABEX.Tests
         }
 
         [Fact]
-        public void ADelayThatIsNoNumberLeavesTheSettingAsItWas()
+        public void ADelayThatIsNoNumberOrTooLargeLeavesTheSettingAsItWas()
         {
             OnUi(() =>
             {
@@ -61,7 +69,9 @@ namespace CYSABEX.Tests
                 FormProbes probes = Field<FormProbes>("secondaryForm");
                 Find<TextBox>("textBoxProbeDelayCH2", probes).Text = "12ps";
                 Find<TextBox>("textBoxProbeDelayCH1", probes).Text = "450";
+                Find<TextBox>("textBoxInputDelayCH1", probes).Text = "99999999999";
                 Click("buttonApply", probes);
+                Assert.Equal(6180, form.InputDelayLInepsCH1);
                 Assert.Equal(0, form.ProbePropagationDelaypsCH2);
                 Assert.Equal(450, form.ProbePropagationDelaypsCH1);
             });

@@ -61,7 +61,7 @@ namespace CYSABEX.Tests
         }
 
         [Fact]
-        public void SaveBitmapWritesAPngOfThePanel()
+        public void SaveBitmapWritesThePanelInTheFormatTheExtensionNames()
         {
             OnUi(() =>
             {
@@ -74,6 +74,9 @@ namespace CYSABEX.Tests
                     Assert.Equal(System.Drawing.Imaging.ImageFormat.Png.Guid, png.RawFormat.Guid);
                     Assert.Equal(panel.ClientSize, png.Size);
                 }
+                path = Path.Combine(folder, "scope.bmp");
+                FormMain.SaveScreenGrabOfPanel(panel, path);
+                Assert.Equal("BM", System.Text.Encoding.ASCII.GetString(File.ReadAllBytes(path), 0, 2));
             });
         }
 
