@@ -349,10 +349,12 @@ namespace CYSABEX
             {
                 if (checkBoxGridEnable.Checked == true)
                 {
+                    bmpGridAndSine.Dispose();
                     bmpGridAndSine = (Bitmap)bmpGrid.Clone();
                 }
                 else
                 {
+                    bmpGridAndSine.Dispose();
                     bmpGridAndSine = (Bitmap)bmpNoGrid.Clone();
                 }
             }
@@ -415,7 +417,7 @@ namespace CYSABEX
                             //draw line connecting points
                             using (Graphics G = Graphics.FromImage(bmpGridAndSine))
                             {
-                                Pen p = new Pen(ColorCH1);
+                                using Pen p = new Pen(ColorCH1);
                                 G.DrawLine(p, Convert.ToInt32(xold + GridLocationLeft), Convert.ToInt32(yold + GridLocationTop),
                                        Convert.ToInt32(X + GridLocationLeft), Convert.ToInt32(Y + GridLocationTop));
                             }
@@ -428,7 +430,8 @@ namespace CYSABEX
                         // at the grid offsets.
                         using (Graphics G = panel1.CreateGraphics())
                         {
-                            G.FillRectangle(new SolidBrush(ColorTranslator.FromOle(Module1.colorch1)), Convert.ToInt32(Module1.L + X), Convert.ToInt32(Y + Module1.t), 1, 1);
+                            using SolidBrush brush = new SolidBrush(ColorTranslator.FromOle(Module1.colorch1));
+                            G.FillRectangle(brush, Convert.ToInt32(Module1.L + X), Convert.ToInt32(Y + Module1.t), 1, 1);
                         }
                     }
                 }
@@ -485,9 +488,8 @@ namespace CYSABEX
                 frequencyCH1 = (Module1.sampfrequency / Module1.deltaf1);
             }
 
-            // A negative deltaf1 is impossible, since m is only set after n. Zero means fewer than
-            // two crossings, shown as "---".
-            if (Module1.deltaf1 == 0)
+            // Fewer than two crossings leave m at 0, so deltaf1 is zero or negative, shown as "---".
+            if (Module1.deltaf1 <= 0)
             {
                 strfreqCH = "f:  ---";
                 frequencyCH1 = 0;
@@ -688,10 +690,12 @@ namespace CYSABEX
             if ((checkBoxEnableCH1.CheckState == CheckState.Unchecked) && (checkBoxEnableCH2.CheckState == CheckState.Checked))
                 if (checkBoxGridEnable.Checked == true)
                 {
+                    bmpGridAndSine.Dispose();
                     bmpGridAndSine = (Bitmap)bmpGrid.Clone();
                 }
                 else
                 {
+                    bmpGridAndSine.Dispose();
                     bmpGridAndSine = (Bitmap)bmpNoGrid.Clone();
                 }
 
@@ -741,7 +745,7 @@ namespace CYSABEX
                             //draw line connecting points
                             using (Graphics G = Graphics.FromImage(bmpGridAndSine))
                             {
-                                Pen p = new Pen(Color.Cyan);
+                                using Pen p = new Pen(Color.Cyan);
                                 G.DrawLine(p, Convert.ToInt32(xold + GridLocationLeft), Convert.ToInt32(yold + GridLocationTop),
                                        Convert.ToInt32(X + GridLocationLeft), Convert.ToInt32(Y + GridLocationTop));
                             }
@@ -753,7 +757,8 @@ namespace CYSABEX
                         {
                             // In eye mode channel 2 dots use the channel 1 OLE colour and the grid
                             // offsets.
-                            G.FillRectangle(new SolidBrush(ColorTranslator.FromOle(Module1.colorch1)), Convert.ToInt32(GridLocationLeft + X), Convert.ToInt32(Y + GridLocationTop), 1, 1);
+                            using SolidBrush brush = new SolidBrush(ColorTranslator.FromOle(Module1.colorch1));
+                            G.FillRectangle(brush, Convert.ToInt32(GridLocationLeft + X), Convert.ToInt32(Y + GridLocationTop), 1, 1);
                         }
 
                     }
@@ -805,7 +810,7 @@ namespace CYSABEX
             }
 
             // Unlike channel 1, no frequency value is stored for channel 2.
-            if (Module1.deltaf2 == 0)
+            if (Module1.deltaf2 <= 0)
             {
                 strfreqCH = "f:  ---";
             }

@@ -258,7 +258,7 @@ namespace CYSABEX
                         break;
                     case "50us/div":
                         labelTimeDiv.Text = "50us/div";
-                        Module1.slowscope = true; Module1.trezps = 780125;
+                        Module1.slowscope = true; Module1.trezps = 781250;
                         Module1.horscaledis = 1.00000f;
                         break;
                     case "100us/div":

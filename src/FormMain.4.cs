@@ -296,7 +296,7 @@ namespace CYSABEX
 					if (CursorMovingV1 == false && CursorMovingV2 == false)
 					{
 
-						if (Math.Abs(Math.Abs(e.Y - Module1.intCR1Vpos) - GridLocationTop) < 5)
+						if (Math.Abs(e.Y - GridLocationTop - Module1.intCR1Vpos) < 5)
 						{
 							CursorMovingV1 = true;
 
@@ -308,7 +308,7 @@ namespace CYSABEX
 							}
 							return;
 						}
-						else if (Math.Abs((Math.Abs(e.Y - Module1.intCR2Vpos) - GridLocationTop)) < 5)
+						else if (Math.Abs(e.Y - GridLocationTop - Module1.intCR2Vpos) < 5)
 						{
 							CursorMovingV2 = true;
 
@@ -330,7 +330,7 @@ namespace CYSABEX
 					{
 
 						// Time cursors are clamped to the 0–640 grid columns.
-						Module1.intCR1Hpos = e.X - GridLocationTop;
+						Module1.intCR1Hpos = e.X - GridLocationLeft;
 						if (Module1.intCR1Hpos > 640)
 						{
 							Module1.intCR1Hpos = 640;
@@ -352,7 +352,7 @@ namespace CYSABEX
 					}
 					else if (CursorMovingH2)
 					{
-						Module1.intCR2Hpos = e.X - GridLocationTop;
+						Module1.intCR2Hpos = e.X - GridLocationLeft;
 						if (Module1.intCR2Hpos > 640)
 						{
 							Module1.intCR2Hpos = 640;
@@ -376,12 +376,12 @@ namespace CYSABEX
 					}
 
 					// H1 is tested before H2, so it wins when both are within 5 pixels.
-					if (Math.Abs(Math.Abs(e.X - Module1.intCR1Hpos) - GridLocationLeft) < 5)
+					if (Math.Abs(e.X - GridLocationLeft - Module1.intCR1Hpos) < 5)
 					{
 
 						CursorMovingH1 = true;
 						Module1.intCRactive = 3;
-						Module1.intCR1Hpos = e.X - GridLocationTop;
+						Module1.intCR1Hpos = e.X - GridLocationLeft;
 						if (Module1.intCR1Hpos > 640)
 						{
 							Module1.intCR1Hpos = 640;
@@ -393,11 +393,11 @@ namespace CYSABEX
 						return;
 
 					}
-					if (Math.Abs(Math.Abs(e.X - Module1.intCR2Hpos) - GridLocationLeft) < 5)
+					if (Math.Abs(e.X - GridLocationLeft - Module1.intCR2Hpos) < 5)
 					{
 						CursorMovingH2 = true;
 						Module1.intCRactive = 4;
-						Module1.intCR2Hpos = e.X - GridLocationTop;
+						Module1.intCR2Hpos = e.X - GridLocationLeft;
 						if (Module1.intCR2Hpos > 640)
 						{
 							Module1.intCR2Hpos = 640;
@@ -644,10 +644,12 @@ namespace CYSABEX
 				{
 					// Starts from a fresh copy of the background so the traces of the previous
 					// refresh do not build up.
+					bmpGridAndSine.Dispose();
 					bmpGridAndSine = (Bitmap)this.bmpGrid.Clone();
 				}
 				else
 				{
+					bmpGridAndSine.Dispose();
 					bmpGridAndSine = (Bitmap)this.bmpNoGrid.Clone();
 				}
 
@@ -698,7 +700,7 @@ namespace CYSABEX
 									// current point matters.
 									using (Graphics Graphic1 = Graphics.FromImage(bmpGridAndSine))
 									{
-										Pen pen1 = new Pen(ColorCH1);
+										using Pen pen1 = new Pen(ColorCH1);
 										Graphic1.DrawLine(pen1, Convert.ToInt32(x1 + GridLocationLeft), Convert.ToInt32(y1 + GridLocationTop), Convert.ToInt32(i12 + GridLocationLeft), Convert.ToInt32(y2 + GridLocationTop));
 									}
 								}
@@ -749,7 +751,7 @@ namespace CYSABEX
 								{
 									using (Graphics Graphic1 = Graphics.FromImage(bmpGridAndSine))
 									{
-										Pen pen1 = new Pen(Color.Cyan);
+										using Pen pen1 = new Pen(Color.Cyan);
 										Graphic1.DrawLine(pen1, Convert.ToInt32(x1 + GridLocationLeft), Convert.ToInt32(y1 + GridLocationTop), Convert.ToInt32(i12 + GridLocationLeft), Convert.ToInt32(y2 + GridLocationTop));
 									}
 								}

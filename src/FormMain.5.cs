@@ -76,7 +76,7 @@ namespace CYSABEX
                 // Clear previous Cursor1V
                 using (Graphics dcs = panel1.CreateGraphics())
                 {
-                    Pen pen = new Pen(panel1.BackColor);
+                    using Pen pen = new Pen(panel1.BackColor);
                     pen.DashStyle = System.Drawing.Drawing2D.DashStyle.Solid;
                     // Horizontal lines span x from 1 to 320 grid units and vertical lines span y
                     // from 1 to 256, both scaled by intDScale and shifted by the picture offsets.
@@ -86,7 +86,7 @@ namespace CYSABEX
                 // Clear previous Cursor2V
                 using (Graphics dcs = panel1.CreateGraphics())
                 {
-                    Pen pen = new Pen(panel1.BackColor);
+                    using Pen pen = new Pen(panel1.BackColor);
                     pen.DashStyle = System.Drawing.Drawing2D.DashStyle.Solid;
                     dcs.DrawLine(pen, intDScale + intPICLeftoffset, Module1.intCR2Vpos + intPICTopoffset, 320 * intDScale + intPICLeftoffset, Module1.intCR2Vpos + intPICTopoffset);
                 }
@@ -94,7 +94,7 @@ namespace CYSABEX
                 // Clear previous Cursor1H
                 using (Graphics dcs = panel1.CreateGraphics())
                 {
-                    Pen pen = new Pen(panel1.BackColor);
+                    using Pen pen = new Pen(panel1.BackColor);
                     pen.DashStyle = System.Drawing.Drawing2D.DashStyle.Solid;
                     dcs.DrawLine(pen, Module1.intCR1Hpos + intPICLeftoffset, intDScale + intPICTopoffset, Module1.intCR1Hpos + intPICLeftoffset, 256 * intDScale + intPICTopoffset);
                 }
@@ -102,7 +102,7 @@ namespace CYSABEX
                 // Clear previous Cursor2H
                 using (Graphics dcs = panel1.CreateGraphics())
                 {
-                    Pen pen = new Pen(panel1.BackColor);
+                    using Pen pen = new Pen(panel1.BackColor);
                     pen.DashStyle = System.Drawing.Drawing2D.DashStyle.Solid;
                     dcs.DrawLine(pen, Module1.intCR2Hpos + intPICLeftoffset, intDScale + intPICTopoffset, Module1.intCR2Hpos + intPICLeftoffset, 256 * intDScale + intPICTopoffset);
                 }
@@ -203,12 +203,12 @@ namespace CYSABEX
         {
             try
             {
-                // Double.Parse throws FormatException on empty or non-numeric text, so a
-                // half-typed value such as "-" leaves every position unchanged; other exceptions
-                // (e.g. OverflowException) are not caught here.
+                // Double.Parse throws FormatException on empty or non-numeric text, and
+                // Convert.ToInt32 OverflowException on a value past int, so a half-typed value
+                // such as "-" or a too large one leaves every position unchanged.
                 ch1PosMiliVolts = Convert.ToInt32(Double.Parse(textBoxPositionmV1.Text));
             }
-            catch (FormatException)
+            catch (Exception ex) when (ex is FormatException || ex is OverflowException)
             {
                 return;
             }
@@ -266,25 +266,24 @@ namespace CYSABEX
 
                 labelTextTriggerVertical.Top = trigPosPixels512p + GridLocationTop - pixelOffsetCharHaight;
 
-                // The trigger label is held inside the panel: below 1 it becomes 1, and above 525
-                // it is set to 540, not 525.
+                // The trigger label is held inside the panel, between 1 and 525.
                 if (labelTextTriggerVertical.Top < 1)
                     labelTextTriggerVertical.Top = 1;
 
                 if (labelTextTriggerVertical.Top > 525)
-                    labelTextTriggerVertical.Top = 540;
+                    labelTextTriggerVertical.Top = 525;
             }
         }
         private void textBoxPositionmV2_TextChanged(object sender, EventArgs e)
         {
             try
             {
-                // Same parse rule as CH1: any FormatException returns before the 12-bit count,
-                // pixel row or label move is touched, so the previous CH2 position stays in
-                // effect.
+                // Same parse rule as CH1: a FormatException or OverflowException returns before the
+                // 12-bit count, pixel row or label move is touched, so the previous CH2 position
+                // stays in effect.
                 ch2PosMiliVolts = Convert.ToInt32(Double.Parse(textBoxPositionmV2.Text));
             }
-            catch (FormatException)
+            catch (Exception ex) when (ex is FormatException || ex is OverflowException)
             {
                 return;
             }
@@ -340,6 +339,12 @@ namespace CYSABEX
                 trigPosPixels512p = 256 - Convert.ToInt32(sumOfCH1andTriggerPosMiliVolts * pixelsPerMiliVolt);
 
                 labelTextTriggerVertical.Top = trigPosPixels512p + GridLocationTop - pixelOffsetCharHaight;
+
+                if (labelTextTriggerVertical.Top < 1)
+                    labelTextTriggerVertical.Top = 1;
+
+                if (labelTextTriggerVertical.Top > 525)
+                    labelTextTriggerVertical.Top = 525;
             }
         }
 
@@ -882,7 +887,7 @@ namespace CYSABEX
                 // The delay is clamped to 0..50000 ps before the position update.
                 if (HorizontalDelayps > 50000) HorizontalDelayps = 50000;
             }
-            catch (FormatException)
+            catch (Exception ex) when (ex is FormatException || ex is OverflowException)
             {
                 return;
             }

@@ -116,7 +116,7 @@ namespace CYSABEX
                 Thread.Sleep(20);
                 Module1.BytesToRead = 2;
                 Status = USBXpress.SI_Read(DS800_usbhandle, Module1.Buffer, Module1.BytesToRead, ref Module1.BytesRead, 0);
-                if (Status != 0)
+                if (Status != 0 || Module1.BytesRead != Module1.BytesToRead)
                 {
                     _forthFormCalibration.textBoxCalStatus.Text = "Error Reading Cal Data";
                     return;
@@ -146,7 +146,7 @@ namespace CYSABEX
                 Thread.Sleep(20);
                 Module1.BytesToRead = 2;
                 Status = USBXpress.SI_Read(DS800_usbhandle, Module1.Buffer, Module1.BytesToRead, ref Module1.BytesRead, 0);
-                if (Status != 0)
+                if (Status != 0 || Module1.BytesRead != Module1.BytesToRead)
                 {
                     _forthFormCalibration.textBoxCalStatus.Text = "Error Reading Cal Data";
                     return;
@@ -171,7 +171,7 @@ namespace CYSABEX
                 Thread.Sleep(20);
                 Module1.BytesToRead = 2;
                 Status = USBXpress.SI_Read(DS800_usbhandle, Module1.Buffer, Module1.BytesToRead, ref Module1.BytesRead, 0);
-                if (Status != 0)
+                if (Status != 0 || Module1.BytesRead != Module1.BytesToRead)
                 {
                     _forthFormCalibration.textBoxCalStatus.Text = "Error Reading Cal Data";
                     return;
@@ -193,7 +193,7 @@ namespace CYSABEX
                 Thread.Sleep(20);
                 Module1.BytesToRead = 2;
                 Status = USBXpress.SI_Read(DS800_usbhandle, Module1.Buffer, Module1.BytesToRead, ref Module1.BytesRead, 0);
-                if (Status != 0)
+                if (Status != 0 || Module1.BytesRead != Module1.BytesToRead)
                 {
                     _forthFormCalibration.textBoxCalStatus.Text = "Error Reading Cal Data";
                     return;
@@ -215,7 +215,7 @@ namespace CYSABEX
                 Thread.Sleep(20);
                 Module1.BytesToRead = 2;
                 Status = USBXpress.SI_Read(DS800_usbhandle, Module1.Buffer, Module1.BytesToRead, ref Module1.BytesRead, 0);
-                if (Status != 0)
+                if (Status != 0 || Module1.BytesRead != Module1.BytesToRead)
                 {
                     _forthFormCalibration.textBoxCalStatus.Text = "Error Reading Cal Data";
                     return;
@@ -237,7 +237,7 @@ namespace CYSABEX
                 Thread.Sleep(20);
                 Module1.BytesToRead = 2;
                 Status = USBXpress.SI_Read(DS800_usbhandle, Module1.Buffer, Module1.BytesToRead, ref Module1.BytesRead, 0);
-                if (Status != 0)
+                if (Status != 0 || Module1.BytesRead != Module1.BytesToRead)
                 {
                     _forthFormCalibration.textBoxCalStatus.Text = "Error Reading Cal Data";
                     return;
@@ -259,7 +259,7 @@ namespace CYSABEX
                 Thread.Sleep(20);
                 Module1.BytesToRead = 2;
                 Status = USBXpress.SI_Read(DS800_usbhandle, Module1.Buffer, Module1.BytesToRead, ref Module1.BytesRead, 0);
-                if (Status != 0)
+                if (Status != 0 || Module1.BytesRead != Module1.BytesToRead)
                 {
                     _forthFormCalibration.textBoxCalStatus.Text = "Error Reading Cal Data";
                     return;
@@ -281,7 +281,7 @@ namespace CYSABEX
                 Thread.Sleep(20);
                 Module1.BytesToRead = 2;
                 Status = USBXpress.SI_Read(DS800_usbhandle, Module1.Buffer, Module1.BytesToRead, ref Module1.BytesRead, 0);
-                if (Status != 0)
+                if (Status != 0 || Module1.BytesRead != Module1.BytesToRead)
                 {
                     _forthFormCalibration.textBoxCalStatus.Text = "Error Reading Cal Data";
                     return;
@@ -303,7 +303,7 @@ namespace CYSABEX
                 Thread.Sleep(20);
                 Module1.BytesToRead = 2;
                 Status = USBXpress.SI_Read(DS800_usbhandle, Module1.Buffer, Module1.BytesToRead, ref Module1.BytesRead, 0);
-                if (Status != 0)
+                if (Status != 0 || Module1.BytesRead != Module1.BytesToRead)
                 {
                     _forthFormCalibration.textBoxCalStatus.Text = "Error Reading Cal Data";
                     return;
@@ -325,7 +325,7 @@ namespace CYSABEX
                 Thread.Sleep(20);
                 Module1.BytesToRead = 2;
                 Status = USBXpress.SI_Read(DS800_usbhandle, Module1.Buffer, Module1.BytesToRead, ref Module1.BytesRead, 0);
-                if (Status != 0)
+                if (Status != 0 || Module1.BytesRead != Module1.BytesToRead)
                 {
                     _forthFormCalibration.textBoxCalStatus.Text = "Error Reading Cal Data";
                     return;
@@ -347,7 +347,7 @@ namespace CYSABEX
                 Thread.Sleep(20);
                 Module1.BytesToRead = 2;
                 Status = USBXpress.SI_Read(DS800_usbhandle, Module1.Buffer, Module1.BytesToRead, ref Module1.BytesRead, 0);
-                if (Status != 0)
+                if (Status != 0 || Module1.BytesRead != Module1.BytesToRead)
                 {
                     _forthFormCalibration.textBoxCalStatus.Text = "Error Reading Cal Data";
                     return;
@@ -369,7 +369,7 @@ namespace CYSABEX
                 Thread.Sleep(20);
                 Module1.BytesToRead = 2;
                 Status = USBXpress.SI_Read(DS800_usbhandle, Module1.Buffer, Module1.BytesToRead, ref Module1.BytesRead, 0);
-                if (Status != 0)
+                if (Status != 0 || Module1.BytesRead != Module1.BytesToRead)
                 {
                     _forthFormCalibration.textBoxCalStatus.Text = "Error Reading Cal Data";
                     return;
@@ -391,7 +391,7 @@ namespace CYSABEX
                 Thread.Sleep(20);
                 Module1.BytesToRead = 2;
                 Status = USBXpress.SI_Read(DS800_usbhandle, Module1.Buffer, Module1.BytesToRead, ref Module1.BytesRead, 0);
-                if (Status != 0)
+                if (Status != 0 || Module1.BytesRead != Module1.BytesToRead)
                 {
                     _forthFormCalibration.textBoxCalStatus.Text = "Error Reading Cal Data";
                     return;
@@ -416,7 +416,7 @@ namespace CYSABEX
                 Thread.Sleep(20);
                 Module1.BytesToRead = 2;
                 Status = USBXpress.SI_Read(DS800_usbhandle, Module1.Buffer, Module1.BytesToRead, ref Module1.BytesRead, 0);
-                if (Status != 0)
+                if (Status != 0 || Module1.BytesRead != Module1.BytesToRead)
                 {
                     _forthFormCalibration.textBoxCalStatus.Text = "Error Reading Cal Data";
                     return;
@@ -435,6 +435,18 @@ namespace CYSABEX
         /// </summary>
         public void writeCalibrationValues()
         {
+            // Each field must hold a number that int can take before anything is cleared or sent,
+            // so a bad entry leaves the device as it was.
+            FormCalibration cal = _forthFormCalibration;
+            foreach (TextBox box in new[] { cal.voffsetLowGainCH1, cal.voffsetHighGainCH1, cal.voffsetLowGainCH2, cal.voffsetHighGainCH2,
+                cal.vGainLowCH1, cal.vGainHighCH1, cal.vGainLowCH2, cal.vGainHighCH2, cal.textBoxHorScale, cal.textBoxHorBridge, cal.textBoxHorADCdelay })
+            {
+                if (!double.TryParse(box.Text, out double value) || Math.Abs(value) > int.MaxValue)
+                {
+                    _forthFormCalibration.textBoxCalStatus.Text = "Error Writing Cal Data";
+                    return;
+                }
+            }
             // All calibrated flags are cleared before writing, so the session no longer counts as
             // calibrated after a write.
             Module1.offsetlcalibrated = false;
@@ -449,11 +461,10 @@ namespace CYSABEX
             waitforrxdone();
             int i = 0x0000A400;
             // double.Parse followed by Convert.ToInt32 accepts decimal text and rounds it to the
-            // nearest integer, halves to even, e.g. "300.5" becomes 300; non-numeric text throws
-            // before anything is sent for that field.
+            // nearest integer, halves to even, e.g. "300.5" becomes 300; every field was checked above.
             int j = Convert.ToInt32(double.Parse(_forthFormCalibration.voffsetLowGainCH1.Text));
-            // Flush and send statuses are not checked here, so the sequence continues even when an
-            // earlier write failed.
+            // Flush and send statuses are gathered in Status, so the sequence runs to the end and a
+            // failure anywhere is reported there.
             Status = USBXpress.SI_FlushBuffers(DS800_usbhandle, 1, 1);
             // The longer first pause follows the stop and flush before the first write; the later
             // writes rely on 20 ms gaps.
@@ -463,99 +474,99 @@ namespace CYSABEX
             // only its low 16 bits reach the device.
             Module1.ltotx33(j, ref Module1.Dummy1, ref Module1.Dummy2, ref Module1.CmdData[3], ref Module1.CmdData[4]);
             Module1.CmdData[5] = 0;
-            Module1.CommSendString(34, Module1.CmdData);
+            Status |= Module1.CommSendString(34, Module1.CmdData);
             j = Convert.ToInt32(double.Parse(_forthFormCalibration.voffsetHighGainCH1.Text));
             i = 0x0000A401;
-            Status = USBXpress.SI_FlushBuffers(DS800_usbhandle, 1, 1);
+            Status |= USBXpress.SI_FlushBuffers(DS800_usbhandle, 1, 1);
             Module1.ltotx33(i, ref Module1.Dummy1, ref Module1.Dummy2, ref Module1.CmdData[1], ref Module1.CmdData[2]);
             Module1.ltotx33(j, ref Module1.Dummy1, ref Module1.Dummy2, ref Module1.CmdData[3], ref Module1.CmdData[4]);
             Module1.CmdData[5] = 0;
-            Module1.CommSendString(34, Module1.CmdData);
+            Status |= Module1.CommSendString(34, Module1.CmdData);
             Thread.Sleep(20);
             j = Convert.ToInt32(double.Parse(_forthFormCalibration.voffsetLowGainCH2.Text));
             i = 0x0000A402;
-            Status = USBXpress.SI_FlushBuffers(DS800_usbhandle, 1, 1);
+            Status |= USBXpress.SI_FlushBuffers(DS800_usbhandle, 1, 1);
             Module1.ltotx33(i, ref Module1.Dummy1, ref Module1.Dummy2, ref Module1.CmdData[1], ref Module1.CmdData[2]);
             Module1.ltotx33(j, ref Module1.Dummy1, ref Module1.Dummy2, ref Module1.CmdData[3], ref Module1.CmdData[4]);
             Module1.CmdData[5] = 0;
-            Module1.CommSendString(34, Module1.CmdData);
+            Status |= Module1.CommSendString(34, Module1.CmdData);
             Thread.Sleep(20);
             j = Convert.ToInt32(double.Parse(_forthFormCalibration.voffsetHighGainCH2.Text));
             i = 0x0000A403;
-            Status = USBXpress.SI_FlushBuffers(DS800_usbhandle, 1, 1);
+            Status |= USBXpress.SI_FlushBuffers(DS800_usbhandle, 1, 1);
             Module1.ltotx33(i, ref Module1.Dummy1, ref Module1.Dummy2, ref Module1.CmdData[1], ref Module1.CmdData[2]);
             Module1.ltotx33(j, ref Module1.Dummy1, ref Module1.Dummy2, ref Module1.CmdData[3], ref Module1.CmdData[4]);
             Module1.CmdData[5] = 0;
-            Module1.CommSendString(34, Module1.CmdData);
+            Status |= Module1.CommSendString(34, Module1.CmdData);
             Thread.Sleep(20);
             j = Convert.ToInt32(double.Parse(_forthFormCalibration.vGainLowCH1.Text));
             i = 0x0000A404;
-            Status = USBXpress.SI_FlushBuffers(DS800_usbhandle, 1, 1);
+            Status |= USBXpress.SI_FlushBuffers(DS800_usbhandle, 1, 1);
             Module1.ltotx33(i, ref Module1.Dummy1, ref Module1.Dummy2, ref Module1.CmdData[1], ref Module1.CmdData[2]);
             Module1.ltotx33(j, ref Module1.Dummy1, ref Module1.Dummy2, ref Module1.CmdData[3], ref Module1.CmdData[4]);
             Module1.CmdData[5] = 0;
-            Module1.CommSendString(34, Module1.CmdData);
+            Status |= Module1.CommSendString(34, Module1.CmdData);
             Thread.Sleep(20);
             j = Convert.ToInt32(double.Parse(_forthFormCalibration.vGainHighCH1.Text));
             i = 0x0000A405;
-            Status = USBXpress.SI_FlushBuffers(DS800_usbhandle, 1, 1);
+            Status |= USBXpress.SI_FlushBuffers(DS800_usbhandle, 1, 1);
             Module1.ltotx33(i, ref Module1.Dummy1, ref Module1.Dummy2, ref Module1.CmdData[1], ref Module1.CmdData[2]);
             Module1.ltotx33(j, ref Module1.Dummy1, ref Module1.Dummy2, ref Module1.CmdData[3], ref Module1.CmdData[4]);
             Module1.CmdData[5] = 0;
-            Module1.CommSendString(34, Module1.CmdData);
+            Status |= Module1.CommSendString(34, Module1.CmdData);
             Thread.Sleep(20);
             j = Convert.ToInt32(double.Parse(_forthFormCalibration.vGainLowCH2.Text));
             i = 0x0000A406;
-            Status = USBXpress.SI_FlushBuffers(DS800_usbhandle, 1, 1);
+            Status |= USBXpress.SI_FlushBuffers(DS800_usbhandle, 1, 1);
             Module1.ltotx33(i, ref Module1.Dummy1, ref Module1.Dummy2, ref Module1.CmdData[1], ref Module1.CmdData[2]);
             Module1.ltotx33(j, ref Module1.Dummy1, ref Module1.Dummy2, ref Module1.CmdData[3], ref Module1.CmdData[4]);
             Module1.CmdData[5] = 0;
-            Module1.CommSendString(34, Module1.CmdData);
+            Status |= Module1.CommSendString(34, Module1.CmdData);
             Thread.Sleep(20);
             j = Convert.ToInt32(double.Parse(_forthFormCalibration.vGainHighCH2.Text));
             i = 0x0000A407;
-            Status = USBXpress.SI_FlushBuffers(DS800_usbhandle, 1, 1);
+            Status |= USBXpress.SI_FlushBuffers(DS800_usbhandle, 1, 1);
             Module1.ltotx33(i, ref Module1.Dummy1, ref Module1.Dummy2, ref Module1.CmdData[1], ref Module1.CmdData[2]);
             Module1.ltotx33(j, ref Module1.Dummy1, ref Module1.Dummy2, ref Module1.CmdData[3], ref Module1.CmdData[4]);
             Module1.CmdData[5] = 0;
-            Module1.CommSendString(34, Module1.CmdData);
+            Status |= Module1.CommSendString(34, Module1.CmdData);
             Thread.Sleep(20);
             j = Convert.ToInt32(double.Parse(_forthFormCalibration.textBoxHorScale.Text));
             i = 0x0000A408;
-            Status = USBXpress.SI_FlushBuffers(DS800_usbhandle, 1, 1);
+            Status |= USBXpress.SI_FlushBuffers(DS800_usbhandle, 1, 1);
             Module1.ltotx33(i, ref Module1.Dummy1, ref Module1.Dummy2, ref Module1.CmdData[1], ref Module1.CmdData[2]);
             Module1.ltotx33(j, ref Module1.Dummy1, ref Module1.Dummy2, ref Module1.CmdData[3], ref Module1.CmdData[4]);
             Module1.CmdData[5] = 0;
-            Module1.CommSendString(34, Module1.CmdData);
+            Status |= Module1.CommSendString(34, Module1.CmdData);
             Thread.Sleep(20);
             j = Convert.ToInt32(double.Parse(_forthFormCalibration.textBoxHorBridge.Text));
             i = 0x0000A409;
-            Status = USBXpress.SI_FlushBuffers(DS800_usbhandle, 1, 1);
+            Status |= USBXpress.SI_FlushBuffers(DS800_usbhandle, 1, 1);
             Module1.ltotx33(i, ref Module1.Dummy1, ref Module1.Dummy2, ref Module1.CmdData[1], ref Module1.CmdData[2]);
             Module1.ltotx33(j, ref Module1.Dummy1, ref Module1.Dummy2, ref Module1.CmdData[3], ref Module1.CmdData[4]);
             Module1.CmdData[5] = 0;
-            Module1.CommSendString(34, Module1.CmdData);
+            Status |= Module1.CommSendString(34, Module1.CmdData);
             Thread.Sleep(20);
             j = Convert.ToInt32(double.Parse(_forthFormCalibration.textBoxHorADCdelay.Text));
             i = 0x0000A40A;
-            Status = USBXpress.SI_FlushBuffers(DS800_usbhandle, 1, 1);
+            Status |= USBXpress.SI_FlushBuffers(DS800_usbhandle, 1, 1);
             Module1.ltotx33(i, ref Module1.Dummy1, ref Module1.Dummy2, ref Module1.CmdData[1], ref Module1.CmdData[2]);
             Module1.ltotx33(j, ref Module1.Dummy1, ref Module1.Dummy2, ref Module1.CmdData[3], ref Module1.CmdData[4]);
             Module1.CmdData[5] = 0;
-            Module1.CommSendString(34, Module1.CmdData);
+            Status |= Module1.CommSendString(34, Module1.CmdData);
             Thread.Sleep(20);
             j = 4;
             // The constant 55 written to A43F overwrites the 4 set on the line before.
             j = 55;
             i = 0x0000A43F;
-            Status = USBXpress.SI_FlushBuffers(DS800_usbhandle, 1, 1);
+            Status |= USBXpress.SI_FlushBuffers(DS800_usbhandle, 1, 1);
             Module1.ltotx33(i, ref Module1.Dummy1, ref Module1.Dummy2, ref Module1.CmdData[1], ref Module1.CmdData[2]);
             Module1.ltotx33(j, ref Module1.Dummy1, ref Module1.Dummy2, ref Module1.CmdData[3], ref Module1.CmdData[4]);
             Module1.CmdData[5] = 0;
-            Module1.CommSendString(34, Module1.CmdData);
+            Status |= Module1.CommSendString(34, Module1.CmdData);
             // A longer wait after the final write comes before the status reports completion.
             Thread.Sleep(200);
-            _forthFormCalibration.textBoxCalStatus.Text = "Write complete";
+            _forthFormCalibration.textBoxCalStatus.Text = Status == 0 ? "Write complete" : "Error Writing Cal Data";
         }
         /// <summary>
         /// Sets up both channels, the scale, the time base and the trigger for linearity

@@ -102,7 +102,7 @@ namespace CYSABEX
                 case "50us/div": hJump = 50000 * 1000; break;
                 case "100us/div": hJump = 100000 * 1000; break;
                 case "200us/div": hJump = 200000 * 1000; break;
-                case "500us/div": hJump = 500000 * 1000; return (0);
+                case "500us/div": hJump = 500000 * 1000; break;
             }
             return (hJump);
         }
@@ -353,10 +353,12 @@ namespace CYSABEX
         {
             if (checkBoxGridEnable.Checked == true)
             {
+                bmpGridAndSine.Dispose();
                 bmpGridAndSine = (System.Drawing.Bitmap)bmpGrid.Clone();
             }
             else if (checkBoxGridEnable.Checked == false)
             { 
+                bmpGridAndSine.Dispose();
                 bmpGridAndSine = (System.Drawing.Bitmap)bmpNoGrid.Clone();
             }
         }
@@ -374,7 +376,7 @@ namespace CYSABEX
                 {
                     ch1PosMiliVolts = Convert.ToInt32(double.Parse(textBoxPositionmV1.Text)); //need this after scanning changed
                 }
-                catch (FormatException)
+                catch (Exception ex) when (ex is FormatException || ex is OverflowException)
                 {
                     return;
                 }
@@ -417,7 +419,7 @@ namespace CYSABEX
                 {
                     ch2PosMiliVolts = Convert.ToInt32(double.Parse(textBoxPositionmV2.Text)); //need this after scanning changed
                 }
-                catch (FormatException)
+                catch (Exception ex) when (ex is FormatException || ex is OverflowException)
                 {
                     return;
                 }
@@ -464,7 +466,7 @@ namespace CYSABEX
                 {
                     HorizontalDelayps = Convert.ToInt32(double.Parse(textBoxHorizontalDelayps.Text)); //need this after scanning changed
                 }
-                catch (FormatException)
+                catch (Exception ex) when (ex is FormatException || ex is OverflowException)
                 {
                     return;
                 }

@@ -639,7 +639,7 @@ namespace CYSABEX
                 }
             }
 
-            return true;
+            return false;
         }
 
         public int CommRxAckOrNackOrNone(int device, int timeout_ms)
@@ -730,7 +730,7 @@ namespace CYSABEX
             int panelHeight = panel1.Height;
             double periods = 3.0;
             double amplitude = 1.0;
-            for (int i = 0; i < GridLocationLeft + GridLocationLeft; i++)
+            for (int i = 0; i < SinePoints.Length; i++)
             {
                 double value = System.Math.Sin((double)i / (double)pointsPerScreen * periods * 2.0 * System.Math.PI) * amplitude;
                 float y = (float)(panelHeight / 2 - value * (panelHeight / 2 * 0.8));
@@ -872,11 +872,11 @@ namespace CYSABEX
             }
             try
             {
-                // Empty or non-numeric text throws FormatException and returns before anything is
-                // stored. Parsing follows the current culture's decimal separator.
+                // Empty or non-numeric text, or a value past int, throws and returns before anything
+                // is stored. Parsing follows the current culture's decimal separator.
                 this.trigPosMiliVolts = System.Convert.ToInt32(System.Double.Parse(this.textBoxTrLevelmV.Text));
             }
-            catch (System.FormatException)
+            catch (System.Exception ex) when (ex is System.FormatException || ex is System.OverflowException)
             {
                 return;
             }
@@ -943,7 +943,7 @@ namespace CYSABEX
             {
                 this.trigPosMiliVolts = System.Convert.ToInt32(System.Double.Parse(this.textBoxTrLevelmV.Text));
             }
-            catch (System.FormatException)
+            catch (System.Exception ex) when (ex is System.FormatException || ex is System.OverflowException)
             {
                 return;
             }
@@ -1012,7 +1012,7 @@ namespace CYSABEX
                         this.UpdateVrticalScaleCH2();
                         this.settriger();
                         Module1.timebaseoffsetpsch1 = this.psofsetch1;
-                        Module1.timebaseoffsetpsch2 = this.psofsetch1;
+                        Module1.timebaseoffsetpsch2 = this.psofsetch2;
                         Module1.istate = "scope";
                         if (this.checkBoxTDRoN.CheckState == System.Windows.Forms.CheckState.Unchecked)
                         {
@@ -1046,7 +1046,7 @@ namespace CYSABEX
                         Module1.scopewasruning = true;
                         break;
                     case "scopech2f":
-                        if (this.checkBoxTDRoN.CheckState == System.Windows.Forms.CheckState.Unchecked)
+                        if (this.checkBoxTDRoN.CheckState == System.Windows.Forms.CheckState.Unchecked || this.checkBoxEnableCH2.Checked)
                         {
                             this.sdisplaych2f();
                         }

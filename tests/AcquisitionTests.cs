@@ -259,11 +259,12 @@ namespace CYSABEX.Tests
             OnUi(() =>
             {
                 Start();
-                Find<ComboBox>("comboBoxTimeDiv").Text = "1us/div";
+                Find<ComboBox>("comboBoxTimeDiv").Text = "50us/div";
                 Assert.False(Find<Label>("labelMeasCH11").Visible);
                 Find<CheckBox>("checkBoxEnableCH1").Checked = true;
                 Click("buttonRun");
                 TickUntil(() => Module1.istate == "scope", 5);
+                Assert.Equal(50000000 / 64, Module1.timebaserezps);
                 Tick(3);
                 Assert.Equal("scope", Module1.istate);
                 Assert.False(Module1.ch1sampled);
@@ -325,7 +326,7 @@ namespace CYSABEX.Tests
         }
 
         [Fact]
-        public void DraggingAVoltageCursorMovesItsLine()
+        public void DraggingAVoltageOrTimeCursorMovesItsLine()
         {
             OnUi(() =>
             {
@@ -338,6 +339,12 @@ namespace CYSABEX.Tests
                 Assert.Equal(200, Module1.intCR1Vpos);
                 TickUntil(() => Module1.istate != "pause", 2);
                 Assert.Equal("dV: " + (100 * 0.0015625).ToString("N2") + "V", Find<Label>("labelDeltaCursor").Text);
+
+                Find<TabControl>("tabControlCursor").SelectedIndex = 1;
+                Call("Panel1_MouseMove", panel, new MouseEventArgs(MouseButtons.Left, 0, 100 + 24, 300, 0));
+                Call("Panel1_MouseMove", panel, new MouseEventArgs(MouseButtons.Left, 0, 250 + 24, 300, 0));
+                Call("Panel1_MouseUp", panel, new MouseEventArgs(MouseButtons.Left, 1, 250 + 24, 300, 0));
+                Assert.Equal(250, Module1.intCR1Hpos);
             });
         }
 
@@ -352,6 +359,20 @@ namespace CYSABEX.Tests
                 Assert.Equal(grid.ToArgb(), Field<Bitmap>("bmpGridAndSine").GetPixel(24 + 64, 21 + 80).ToArgb());
                 Find<CheckBox>("checkBoxGridEnable").Checked = false;
                 Assert.NotEqual(grid.ToArgb(), Field<Bitmap>("bmpGridAndSine").GetPixel(24 + 64, 21 + 80).ToArgb());
+            });
+        }
+
+        [Fact]
+        public void TDRModeDrawsTheCH2Trace()
+        {
+            OnUi(() =>
+            {
+                Start();
+                Find<CheckBox>("checkBoxTDRoN").Checked = true;
+                Find<CheckBox>("checkBoxEnableCH2").Checked = true;
+                Click("buttonRun");
+                NextFrame(2);
+                Assert.NotEmpty(Pixels(Field<Bitmap>("bmpGridAndSine"), Color.Cyan));
             });
         }
 

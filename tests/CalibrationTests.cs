@@ -50,6 +50,17 @@ namespace CYSABEX.Tests
                 Click("buttonReadAll", calibration);
                 Assert.Equal("10123", calibration.vGainHighCH2.Text);
                 Assert.Equal("9876", calibration.textBoxHorScale.Text);
+
+                calibration.vGainHighCH2.Text = "10456";
+                calibration.textBoxHorADCdelay.Text = "";
+                Click("buttonWriteAll", calibration);
+                Assert.Equal("Error Writing Cal Data", calibration.textBoxCalStatus.Text);
+                Click("buttonReadAll", calibration);
+                Assert.Equal("10123", calibration.vGainHighCH2.Text);
+
+                Program.OnApplicationExit(null, EventArgs.Empty);
+                Click("buttonWriteAll", calibration);
+                Assert.Equal("Error Writing Cal Data", calibration.textBoxCalStatus.Text);
             });
         }
 
