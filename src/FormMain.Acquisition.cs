@@ -1,10 +1,6 @@
 using System;
 using System.Drawing;
-using System.Linq;
 using System.Windows.Forms;
-using System.Globalization;
-using System.Security.Cryptography.X509Certificates;
-using static CYSABEX.USBXpress;
 
 namespace CYSABEX
 {

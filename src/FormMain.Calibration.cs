@@ -1,7 +1,3 @@
-using CYSABEX;
-using static System.Net.Mime.MediaTypeNames;
-
-
 namespace CYSABEX
 {
     public partial class FormMain : Form

@@ -1,10 +1,4 @@
-using System.Drawing;
-using System.Runtime.CompilerServices;
-using System.Runtime.ExceptionServices;
-using System.Timers;
 using Microsoft.VisualBasic;
-using Microsoft.VisualBasic.CompilerServices;
-using Timer = System.Windows.Forms.Timer;
 
 namespace CYSABEX
 {
