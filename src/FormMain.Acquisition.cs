@@ -151,7 +151,7 @@ namespace CYSABEX
                     // Counts above CH1pos plot higher on screen, because pixel Y grows downward.
                     // Example: CH1pos 2048, count 2148, scale 0.25 gives 256 - 25 = 231 before the
                     // offset.
-                    Module1.mvy = ((float)(256)) + ((float)(Module1.CH1pos - (buffADCntsCH1[i])) * Module1.adc12scalech1);
+                    Module1.mvy = 256 + (Module1.CH1pos - buffADCntsCH1[i]) * Module1.adc12scalech1;
                     Y = Module1.mvy - Module1.ch1ofsetp;
                     if (Y < minvpp)
                         minvpp = Y;
@@ -365,7 +365,7 @@ namespace CYSABEX
             {
                 Module1.adcdata = Module1.bufferch1[frame];
 
-                Module1.mvy = ((float)(256)) + ((float)(Module1.CH1pos - (Module1.adcdata)) * Module1.adc12scalech1);
+                Module1.mvy = 256 + (Module1.CH1pos - Module1.adcdata) * Module1.adc12scalech1;
                 Y = Module1.mvy - Module1.ch1ofsetp;
                 if (Y < s)
                     s = Convert.ToInt32(Y);
@@ -701,7 +701,7 @@ namespace CYSABEX
             do
             {
                 Module1.adcdata = Module1.bufferch2[frame];
-                Module1.mvy = ((float)(256)) + ((float)(Module1.CH2pos - (Module1.adcdata)) * Module1.adc12scalech2);
+                Module1.mvy = 256 + (Module1.CH2pos - Module1.adcdata) * Module1.adc12scalech2;
                 Y = Module1.mvy - Module1.ch2ofsetp;
                 if (Y < s)
                     s = Convert.ToInt32(Y);

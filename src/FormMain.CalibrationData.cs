@@ -94,7 +94,7 @@ namespace CYSABEX
                 // Both buffers are flushed before every request so a stale byte from an earlier
                 // command cannot be taken as this reply.
                 Status = USBXpress.SI_FlushBuffers(DS800_usbhandle, 1, 1);
-                if (Status != 0)
+                if (Status != SI_SUCCESS)
                 {
                     _forthFormCalibration.textBoxCalStatus.Text = "Error Reading Cal Data";
                     // Any failure aborts the rest of the sequence, leaving fields after the
@@ -116,7 +116,7 @@ namespace CYSABEX
                 Thread.Sleep(20);
                 Module1.BytesToRead = 2;
                 Status = USBXpress.SI_Read(DS800_usbhandle, Module1.Buffer, Module1.BytesToRead, ref Module1.BytesRead, 0);
-                if (Status != 0 || Module1.BytesRead != Module1.BytesToRead)
+                if (Status != SI_SUCCESS || Module1.BytesRead != Module1.BytesToRead)
                 {
                     _forthFormCalibration.textBoxCalStatus.Text = "Error Reading Cal Data";
                     return;
@@ -133,7 +133,7 @@ namespace CYSABEX
                 _forthFormCalibration.voffsetLowGainCH1.Text = (Module1.Buffer[1] + 256 * Module1.Buffer[0]).ToString();
                 i = 0x0000A401;
                 Status = USBXpress.SI_FlushBuffers(DS800_usbhandle, 1, 1);
-                if (Status != 0)
+                if (Status != SI_SUCCESS)
                 {
                     _forthFormCalibration.textBoxCalStatus.Text = "Error Reading Cal Data";
                     return;
@@ -146,7 +146,7 @@ namespace CYSABEX
                 Thread.Sleep(20);
                 Module1.BytesToRead = 2;
                 Status = USBXpress.SI_Read(DS800_usbhandle, Module1.Buffer, Module1.BytesToRead, ref Module1.BytesRead, 0);
-                if (Status != 0 || Module1.BytesRead != Module1.BytesToRead)
+                if (Status != SI_SUCCESS || Module1.BytesRead != Module1.BytesToRead)
                 {
                     _forthFormCalibration.textBoxCalStatus.Text = "Error Reading Cal Data";
                     return;
@@ -158,7 +158,7 @@ namespace CYSABEX
                 _forthFormCalibration.voffsetHighGainCH1.Text = (Module1.Buffer[1] + 256 * Module1.Buffer[0]).ToString();
                 i = 0x0000A402;
                 Status = USBXpress.SI_FlushBuffers(DS800_usbhandle, 1, 1);
-                if (Status != 0)
+                if (Status != SI_SUCCESS)
                 {
                     _forthFormCalibration.textBoxCalStatus.Text = "Error Reading Cal Data";
                     return;
@@ -171,7 +171,7 @@ namespace CYSABEX
                 Thread.Sleep(20);
                 Module1.BytesToRead = 2;
                 Status = USBXpress.SI_Read(DS800_usbhandle, Module1.Buffer, Module1.BytesToRead, ref Module1.BytesRead, 0);
-                if (Status != 0 || Module1.BytesRead != Module1.BytesToRead)
+                if (Status != SI_SUCCESS || Module1.BytesRead != Module1.BytesToRead)
                 {
                     _forthFormCalibration.textBoxCalStatus.Text = "Error Reading Cal Data";
                     return;
@@ -183,7 +183,7 @@ namespace CYSABEX
                 _forthFormCalibration.voffsetLowGainCH2.Text = (Module1.Buffer[1] + 256 * Module1.Buffer[0]).ToString();
                 i = 0x0000A403;
                 Status = USBXpress.SI_FlushBuffers(DS800_usbhandle, 1, 1);
-                if (Status != 0)
+                if (Status != SI_SUCCESS)
                 {
                     _forthFormCalibration.textBoxCalStatus.Text = "Error Reading Cal Data";
                     return;
@@ -193,7 +193,7 @@ namespace CYSABEX
                 Thread.Sleep(20);
                 Module1.BytesToRead = 2;
                 Status = USBXpress.SI_Read(DS800_usbhandle, Module1.Buffer, Module1.BytesToRead, ref Module1.BytesRead, 0);
-                if (Status != 0 || Module1.BytesRead != Module1.BytesToRead)
+                if (Status != SI_SUCCESS || Module1.BytesRead != Module1.BytesToRead)
                 {
                     _forthFormCalibration.textBoxCalStatus.Text = "Error Reading Cal Data";
                     return;
@@ -205,7 +205,7 @@ namespace CYSABEX
                 _forthFormCalibration.voffsetHighGainCH2.Text = (Module1.Buffer[1] + 256 * Module1.Buffer[0]).ToString();
                 i = 0x0000A404;
                 Status = USBXpress.SI_FlushBuffers(DS800_usbhandle, 1, 1);
-                if (Status != 0)
+                if (Status != SI_SUCCESS)
                 {
                     _forthFormCalibration.textBoxCalStatus.Text = "Error Reading Cal Data";
                     return;
@@ -215,7 +215,7 @@ namespace CYSABEX
                 Thread.Sleep(20);
                 Module1.BytesToRead = 2;
                 Status = USBXpress.SI_Read(DS800_usbhandle, Module1.Buffer, Module1.BytesToRead, ref Module1.BytesRead, 0);
-                if (Status != 0 || Module1.BytesRead != Module1.BytesToRead)
+                if (Status != SI_SUCCESS || Module1.BytesRead != Module1.BytesToRead)
                 {
                     _forthFormCalibration.textBoxCalStatus.Text = "Error Reading Cal Data";
                     return;
@@ -227,7 +227,7 @@ namespace CYSABEX
                 _forthFormCalibration.vGainLowCH1.Text = (Module1.Buffer[1] + 256 * Module1.Buffer[0]).ToString();
                 i = 0x0000A405;
                 Status = USBXpress.SI_FlushBuffers(DS800_usbhandle, 1, 1);
-                if (Status != 0)
+                if (Status != SI_SUCCESS)
                 {
                     _forthFormCalibration.textBoxCalStatus.Text = "Error Reading Cal Data";
                     return;
@@ -237,7 +237,7 @@ namespace CYSABEX
                 Thread.Sleep(20);
                 Module1.BytesToRead = 2;
                 Status = USBXpress.SI_Read(DS800_usbhandle, Module1.Buffer, Module1.BytesToRead, ref Module1.BytesRead, 0);
-                if (Status != 0 || Module1.BytesRead != Module1.BytesToRead)
+                if (Status != SI_SUCCESS || Module1.BytesRead != Module1.BytesToRead)
                 {
                     _forthFormCalibration.textBoxCalStatus.Text = "Error Reading Cal Data";
                     return;
@@ -249,7 +249,7 @@ namespace CYSABEX
                 _forthFormCalibration.vGainHighCH1.Text = (Module1.Buffer[1] + 256 * Module1.Buffer[0]).ToString();
                 i = 0x0000A406;
                 Status = USBXpress.SI_FlushBuffers(DS800_usbhandle, 1, 1);
-                if (Status != 0)
+                if (Status != SI_SUCCESS)
                 {
                     _forthFormCalibration.textBoxCalStatus.Text = "Error Reading Cal Data";
                     return;
@@ -259,7 +259,7 @@ namespace CYSABEX
                 Thread.Sleep(20);
                 Module1.BytesToRead = 2;
                 Status = USBXpress.SI_Read(DS800_usbhandle, Module1.Buffer, Module1.BytesToRead, ref Module1.BytesRead, 0);
-                if (Status != 0 || Module1.BytesRead != Module1.BytesToRead)
+                if (Status != SI_SUCCESS || Module1.BytesRead != Module1.BytesToRead)
                 {
                     _forthFormCalibration.textBoxCalStatus.Text = "Error Reading Cal Data";
                     return;
@@ -271,7 +271,7 @@ namespace CYSABEX
                 _forthFormCalibration.vGainLowCH2.Text = (Module1.Buffer[1] + 256 * Module1.Buffer[0]).ToString();
                 i = 0x0000A407;
                 Status = USBXpress.SI_FlushBuffers(DS800_usbhandle, 1, 1);
-                if (Status != 0)
+                if (Status != SI_SUCCESS)
                 {
                     _forthFormCalibration.textBoxCalStatus.Text = "Error Reading Cal Data";
                     return;
@@ -281,7 +281,7 @@ namespace CYSABEX
                 Thread.Sleep(20);
                 Module1.BytesToRead = 2;
                 Status = USBXpress.SI_Read(DS800_usbhandle, Module1.Buffer, Module1.BytesToRead, ref Module1.BytesRead, 0);
-                if (Status != 0 || Module1.BytesRead != Module1.BytesToRead)
+                if (Status != SI_SUCCESS || Module1.BytesRead != Module1.BytesToRead)
                 {
                     _forthFormCalibration.textBoxCalStatus.Text = "Error Reading Cal Data";
                     return;
@@ -293,7 +293,7 @@ namespace CYSABEX
                 _forthFormCalibration.vGainHighCH2.Text = (Module1.Buffer[1] + 256 * Module1.Buffer[0]).ToString();
                 i = 0x0000A408;
                 Status = USBXpress.SI_FlushBuffers(DS800_usbhandle, 1, 1);
-                if (Status != 0)
+                if (Status != SI_SUCCESS)
                 {
                     _forthFormCalibration.textBoxCalStatus.Text = "Error Reading Cal Data";
                     return;
@@ -303,7 +303,7 @@ namespace CYSABEX
                 Thread.Sleep(20);
                 Module1.BytesToRead = 2;
                 Status = USBXpress.SI_Read(DS800_usbhandle, Module1.Buffer, Module1.BytesToRead, ref Module1.BytesRead, 0);
-                if (Status != 0 || Module1.BytesRead != Module1.BytesToRead)
+                if (Status != SI_SUCCESS || Module1.BytesRead != Module1.BytesToRead)
                 {
                     _forthFormCalibration.textBoxCalStatus.Text = "Error Reading Cal Data";
                     return;
@@ -315,7 +315,7 @@ namespace CYSABEX
                 _forthFormCalibration.textBoxHorScale.Text = (Module1.Buffer[1] + 256 * Module1.Buffer[0]).ToString();
                 i = 0x0000A409;
                 Status = USBXpress.SI_FlushBuffers(DS800_usbhandle, 1, 1);
-                if (Status != 0)
+                if (Status != SI_SUCCESS)
                 {
                     _forthFormCalibration.textBoxCalStatus.Text = "Error Reading Cal Data";
                     return;
@@ -325,7 +325,7 @@ namespace CYSABEX
                 Thread.Sleep(20);
                 Module1.BytesToRead = 2;
                 Status = USBXpress.SI_Read(DS800_usbhandle, Module1.Buffer, Module1.BytesToRead, ref Module1.BytesRead, 0);
-                if (Status != 0 || Module1.BytesRead != Module1.BytesToRead)
+                if (Status != SI_SUCCESS || Module1.BytesRead != Module1.BytesToRead)
                 {
                     _forthFormCalibration.textBoxCalStatus.Text = "Error Reading Cal Data";
                     return;
@@ -337,7 +337,7 @@ namespace CYSABEX
                 _forthFormCalibration.textBoxHorBridge.Text = (Module1.Buffer[1] + 256 * Module1.Buffer[0]).ToString();
                 i = 0x0000A40A;
                 Status = USBXpress.SI_FlushBuffers(DS800_usbhandle, 1, 1);
-                if (Status != 0)
+                if (Status != SI_SUCCESS)
                 {
                     _forthFormCalibration.textBoxCalStatus.Text = "Error Reading Cal Data";
                     return;
@@ -347,7 +347,7 @@ namespace CYSABEX
                 Thread.Sleep(20);
                 Module1.BytesToRead = 2;
                 Status = USBXpress.SI_Read(DS800_usbhandle, Module1.Buffer, Module1.BytesToRead, ref Module1.BytesRead, 0);
-                if (Status != 0 || Module1.BytesRead != Module1.BytesToRead)
+                if (Status != SI_SUCCESS || Module1.BytesRead != Module1.BytesToRead)
                 {
                     _forthFormCalibration.textBoxCalStatus.Text = "Error Reading Cal Data";
                     return;
@@ -359,7 +359,7 @@ namespace CYSABEX
                 _forthFormCalibration.textBoxHorADCdelay.Text = (Module1.Buffer[1] + 256 * Module1.Buffer[0]).ToString();
                 i = 0x0000A43D;
                 Status = USBXpress.SI_FlushBuffers(DS800_usbhandle, 1, 1);
-                if (Status != 0)
+                if (Status != SI_SUCCESS)
                 {
                     _forthFormCalibration.textBoxCalStatus.Text = "Error Reading Cal Data";
                     return;
@@ -369,7 +369,7 @@ namespace CYSABEX
                 Thread.Sleep(20);
                 Module1.BytesToRead = 2;
                 Status = USBXpress.SI_Read(DS800_usbhandle, Module1.Buffer, Module1.BytesToRead, ref Module1.BytesRead, 0);
-                if (Status != 0 || Module1.BytesRead != Module1.BytesToRead)
+                if (Status != SI_SUCCESS || Module1.BytesRead != Module1.BytesToRead)
                 {
                     _forthFormCalibration.textBoxCalStatus.Text = "Error Reading Cal Data";
                     return;
@@ -381,7 +381,7 @@ namespace CYSABEX
                 _forthFormCalibration.textBoxDeviceHWversion.Text = (Module1.Buffer[1] + 256 * Module1.Buffer[0]).ToString();
                 i = 0x0000A43E;
                 Status = USBXpress.SI_FlushBuffers(DS800_usbhandle, 1, 1);
-                if (Status != 0)
+                if (Status != SI_SUCCESS)
                 {
                     _forthFormCalibration.textBoxCalStatus.Text = "Error Reading Cal Data";
                     return;
@@ -391,7 +391,7 @@ namespace CYSABEX
                 Thread.Sleep(20);
                 Module1.BytesToRead = 2;
                 Status = USBXpress.SI_Read(DS800_usbhandle, Module1.Buffer, Module1.BytesToRead, ref Module1.BytesRead, 0);
-                if (Status != 0 || Module1.BytesRead != Module1.BytesToRead)
+                if (Status != SI_SUCCESS || Module1.BytesRead != Module1.BytesToRead)
                 {
                     _forthFormCalibration.textBoxCalStatus.Text = "Error Reading Cal Data";
                     return;
@@ -403,7 +403,7 @@ namespace CYSABEX
                 _forthFormCalibration.textBoxDeviceFWversion.Text = (Module1.Buffer[1] + 256 * Module1.Buffer[0]).ToString();
                 i = 0x0000A43F;
                 Status = USBXpress.SI_FlushBuffers(DS800_usbhandle, 1, 1);
-                if (Status != 0)
+                if (Status != SI_SUCCESS)
                 {
                     _forthFormCalibration.textBoxCalStatus.Text = "Error Reading Cal Data";
                     return;
@@ -416,7 +416,7 @@ namespace CYSABEX
                 Thread.Sleep(20);
                 Module1.BytesToRead = 2;
                 Status = USBXpress.SI_Read(DS800_usbhandle, Module1.Buffer, Module1.BytesToRead, ref Module1.BytesRead, 0);
-                if (Status != 0 || Module1.BytesRead != Module1.BytesToRead)
+                if (Status != SI_SUCCESS || Module1.BytesRead != Module1.BytesToRead)
                 {
                     _forthFormCalibration.textBoxCalStatus.Text = "Error Reading Cal Data";
                     return;
@@ -566,7 +566,7 @@ namespace CYSABEX
             Status |= Module1.CommSendString(34, Module1.CmdData);
             // A longer wait after the final write comes before the status reports completion.
             Thread.Sleep(200);
-            _forthFormCalibration.textBoxCalStatus.Text = Status == 0 ? "Write complete" : "Error Writing Cal Data";
+            _forthFormCalibration.textBoxCalStatus.Text = Status == SI_SUCCESS ? "Write complete" : "Error Writing Cal Data";
         }
         /// <summary>
         /// Sets up both channels, the scale, the time base and the trigger for linearity

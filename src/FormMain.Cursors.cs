@@ -350,7 +350,6 @@ namespace CYSABEX
         {
             double slopen;
             double dblslope = 0;
-            double truncVCR = 0;
             double dbldV;
             try
             {
@@ -370,9 +369,6 @@ namespace CYSABEX
                     {
                         // 12bits * 5000/4096 * 25Ohm = 150ohm
                         dbldV = Module1.deltacr * 0.0015625;
-                        // truncVCR is assigned in every branch but not read anywhere in this
-                        // method.
-                        truncVCR = double.Parse(dbldV.ToString());
 
                         // The delta is rounded to three decimals via "N3" and parsed back before
                         // entering the resistance formula, so the ohm reading follows the rounded
@@ -394,7 +390,6 @@ namespace CYSABEX
                     {
                         // 12bits * 5000/4096 * 25Ohm = 3750ohm
                         dbldV = Module1.deltacr * 0.78125;
-                        truncVCR = double.Parse(dbldV.ToString());
 
                         dblslope = double.Parse(dbldV.ToString("N3"));
 
@@ -421,56 +416,48 @@ namespace CYSABEX
                     {
                         // CH1
                         dbldV = Module1.deltacr * 0.03125;
-                        truncVCR = double.Parse(dbldV.ToString());
                         labelDeltaCursor.Text = "dV: " + dbldV.ToString("N2") + "V";
                     }
                     if (comboBoxVoltDivCH1.Text == "1V")
                     {
                         // CH1
                         dbldV = Module1.deltacr * 0.015625;
-                        truncVCR = double.Parse(dbldV.ToString());
                         labelDeltaCursor.Text = "dV: " + dbldV.ToString("N2") + "V";
                     }
                     if (comboBoxVoltDivCH1.Text == "0.5V")
                     {
                         // CH1
                         dbldV = Module1.deltacr * 0.0078125;
-                        truncVCR = double.Parse(dbldV.ToString());
                         labelDeltaCursor.Text = "dV: " + dbldV.ToString("N2") + "V";
                     }
                     if (comboBoxVoltDivCH1.Text == "0.2V")
                     {
                         // CH1
                         dbldV = Module1.deltacr * 0.003125;
-                        truncVCR = double.Parse(dbldV.ToString());
                         labelDeltaCursor.Text = "dV: " + dbldV.ToString("N2") + "V";
                     }
                     if (comboBoxVoltDivCH1.Text == "0.1V")
                     {
                         // CH1
                         dbldV = Module1.deltacr * 0.0015625;
-                        truncVCR = double.Parse(dbldV.ToString());
                         labelDeltaCursor.Text = "dV: " + dbldV.ToString("N2") + "V";
                     }
                     if (comboBoxVoltDivCH1.Text == "50mV")
                     {
                         // CH1
                         dbldV = Module1.deltacr * 0.78125;
-                        truncVCR = double.Parse(dbldV.ToString());
                         labelDeltaCursor.Text = "dV: " + dbldV.ToString("N0") + "mV";
                     }
                     if (comboBoxVoltDivCH1.Text == "20mV")
                     {
                         // CH1
                         dbldV = Module1.deltacr * 0.3125;
-                        truncVCR = double.Parse(dbldV.ToString());
                         labelDeltaCursor.Text = "dV: " + dbldV.ToString("N0") + "mV";
                     }
                     if (comboBoxVoltDivCH1.Text == "10mV")
                     {
                         // CH1
                         dbldV = Module1.deltacr * 0.15625;
-                        truncVCR = double.Parse(dbldV.ToString());
                         labelDeltaCursor.Text = "dV: " + dbldV.ToString("N0") + "mV";
                     }
                 }
@@ -482,56 +469,48 @@ namespace CYSABEX
                     {
                         // CH2
                         dbldV = Module1.deltacr * 0.03125;
-                        truncVCR = double.Parse(dbldV.ToString());
                         labelDeltaCursor.Text = "dV: " + dbldV.ToString("N2") + "V";
                     }
                     if (comboBoxVoltDivCH2.Text == "1V")
                     {
                         // CH2
                         dbldV = Module1.deltacr * 0.015625;
-                        truncVCR = double.Parse(dbldV.ToString());
                         labelDeltaCursor.Text = "dV: " + dbldV.ToString("N2") + "V";
                     }
                     if (comboBoxVoltDivCH2.Text == "0.5V")
                     {
                         // CH2
                         dbldV = Module1.deltacr * 0.0078125;
-                        truncVCR = double.Parse(dbldV.ToString());
                         labelDeltaCursor.Text = "dV: " + dbldV.ToString("N2") + "V";
                     }
                     if (comboBoxVoltDivCH2.Text == "0.2V")
                     {
                         // CH2
                         dbldV = Module1.deltacr * 0.003125;
-                        truncVCR = double.Parse(dbldV.ToString());
                         labelDeltaCursor.Text = "dV: " + dbldV.ToString("N2") + "V";
                     }
                     if (comboBoxVoltDivCH2.Text == "0.1V")
                     {
                         // CH2
                         dbldV = Module1.deltacr * 0.0015625;
-                        truncVCR = double.Parse(dbldV.ToString());
                         labelDeltaCursor.Text = "dV: " + dbldV.ToString("N2") + "V";
                     }
                     if (comboBoxVoltDivCH2.Text == "50mV")
                     {
                         // CH2
                         dbldV = Module1.deltacr * 0.78125;
-                        truncVCR = double.Parse(dbldV.ToString());
                         labelDeltaCursor.Text = "dV: " + dbldV.ToString("N0") + "mV";
                     }
                     if (comboBoxVoltDivCH2.Text == "20mV")
                     {
                         // CH2
                         dbldV = Module1.deltacr * 0.3125;
-                        truncVCR = double.Parse(dbldV.ToString());
                         labelDeltaCursor.Text = "dV: " + dbldV.ToString("N0") + "mV";
                     }
                     if (comboBoxVoltDivCH2.Text == "10mV")
                     {
                         // CH2
                         dbldV = Module1.deltacr * 0.15625;
-                        truncVCR = double.Parse(dbldV.ToString());
                         labelDeltaCursor.Text = "dV: " + dbldV.ToString("N0") + "mV";
                     }
                 }

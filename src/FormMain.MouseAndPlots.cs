@@ -797,11 +797,11 @@ namespace CYSABEX
 				// value of 0 hides it.
 				if ((trigPosPixels512p > 0) && (trigPosPixels512p < 640))
 				{
-					Graphic1.DrawLine(trigger, GridLocationLeft, trigPosPixels512p + GridLocationTop, GridLocationLeft + 640, trigPosPixels512p + GridLocationTop);
+					Graphic1.DrawLine(trigger, GridLocationLeft, trigPosPixels512p + GridLocationTop, GridLocationLeft + GridWidth, trigPosPixels512p + GridLocationTop);
 				}
 				if ((trigHorPosPixels640p > 0) && (trigHorPosPixels640p < 640))
 				{
-					Graphic1.DrawLine(trigger, trigHorPosPixels640p + GridLocationLeft, GridLocationTop, trigHorPosPixels640p + GridLocationLeft, GridLocationTop + 512);
+					Graphic1.DrawLine(trigger, trigHorPosPixels640p + GridLocationLeft, GridLocationTop, trigHorPosPixels640p + GridLocationLeft, GridLocationTop + GridHaight);
 				}
 			}
 

@@ -56,8 +56,7 @@ namespace CYSABEX
         {
             try
             {
-                float f = (float)double.Parse(textBoxProbeAttenCH1.Text);
-                probeAttenCH1 = Convert.ToDouble(double.Parse(textBoxProbeAttenCH1.Text));
+                probeAttenCH1 = double.Parse(textBoxProbeAttenCH1.Text);
                 UpdateVrticalScaleCH1();
                 Module1.istate = "changes";
             }

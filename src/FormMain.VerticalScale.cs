@@ -23,9 +23,7 @@ namespace CYSABEX{
                 // grow the full scale.
                 try
                 {
-                    double test = double.Parse(textBoxProbeAttenCH2.Text);
-
-                    probeAttenCH2 = Convert.ToDouble(double.Parse(textBoxProbeAttenCH2.Text));
+                    probeAttenCH2 = double.Parse(textBoxProbeAttenCH2.Text);
 
                     if (probeAttenCH2 < 1) { probeAttenCH2 = 1; textBoxProbeAttenCH2.Text = "1"; };
                 }
@@ -43,7 +41,7 @@ namespace CYSABEX{
                 // These defaults stay in force if the combo text matches no case. In that case
                 // nothing is sent and fsadcinmv2 keeps its previous value for the position math
                 // below.
-                Module1.cursorselect = (int)1;
+                Module1.cursorselect = 1;
                 Module1.sch2adc12fs = 4096;
                 Module1.sch1g2a10 = 1;
                 Module1.sch1g2a2 = 1;
@@ -55,14 +53,14 @@ namespace CYSABEX{
                     case "1V":
                         comboBoxVoltDivCH2.Text = "1V";
                         labelVoltDivCH2.Text = "1V";
-                        Module1.ampgainch2 = (int)2;
+                        Module1.ampgainch2 = 2;
                         Module1.sch2adc12fs = 4096;
                         // Full scale is 16 divisions, e.g. 1V/div at 1x probe gives 16000 mV, so
                         // 16000 counts and a screen scale of 512/16001, about 0.032 px per count.
                         // A 10x probe gives 1600 mV.
                         Module1.fsadcinmv2 = 16000 * Module1.sch1g2a10 / (float)probeAttenCH2;
-                        Module1.fsadccounts = (int)Convert.ToInt32(Module1.fsadcinmv2 * 4096 / Module1.sch2adc12fs); //output before pre-amps +-8.1V is 16v FS /
-                        Module1.adc12scalech2 = (float)(512.0f / (Module1.fsadccounts + 1));  //resolution to screen
+                        Module1.fsadccounts = Convert.ToInt32(Module1.fsadcinmv2 * 4096 / Module1.sch2adc12fs); //output before pre-amps +-8.1V is 16v FS /
+                        Module1.adc12scalech2 = 512.0f / (Module1.fsadccounts + 1);  //resolution to screen
                         Module1.ch2ofsetp = Convert.ToInt32(Module1.ch1r8voffset * 512 / Module1.fsadcinmv2);
                         Module1.ampgainch2 = 2;
 
@@ -80,11 +78,11 @@ namespace CYSABEX{
                     case "0.5V":
                         comboBoxVoltDivCH2.Text = "0.5V";
                         labelVoltDivCH2.Text = "0.5V";
-                        Module1.ampgainch2 = (int)2;
+                        Module1.ampgainch2 = 2;
                         Module1.sch2adc12fs = 4096;
                         Module1.fsadcinmv2 = 8000 * Module1.sch1g2a10 / (float)probeAttenCH2;
-                        Module1.fsadccounts = (int)Convert.ToInt32(Module1.fsadcinmv2 * 4096 / Module1.sch2adc12fs); //output before pre-amps +-8.1V is 16v FS /
-                        Module1.adc12scalech2 = (float)(512.0f / (Module1.fsadccounts + 1));  //resolution to screen
+                        Module1.fsadccounts = Convert.ToInt32(Module1.fsadcinmv2 * 4096 / Module1.sch2adc12fs); //output before pre-amps +-8.1V is 16v FS /
+                        Module1.adc12scalech2 = 512.0f / (Module1.fsadccounts + 1);  //resolution to screen
                         Module1.ch2ofsetp = Convert.ToInt32(Module1.ch1r8voffset * 512 / Module1.fsadcinmv2);
                         Module1.CmdData[1] = (byte)Module1.ampgainch1;
                         Module1.CmdData[2] = (byte)Module1.ampgainch2;
@@ -98,10 +96,10 @@ namespace CYSABEX{
                         Module1.sch2adc12fs = 4096;
                         comboBoxVoltDivCH2.Text = "0.2V";
                         labelVoltDivCH2.Text = "0.2V";
-                        Module1.ampgainch2 = (int)2;
+                        Module1.ampgainch2 = 2;
                         Module1.fsadcinmv2 = 3200 * Module1.sch1g2a10 / (float)probeAttenCH2;
-                        Module1.fsadccounts = (int)Convert.ToInt32(Module1.fsadcinmv2 * 4096 / Module1.sch2adc12fs); //output before pre-amps +-8.1V is 16v FS /
-                        Module1.adc12scalech2 = (float)(512.0f / (Module1.fsadccounts + 1));  //resolution to screen
+                        Module1.fsadccounts = Convert.ToInt32(Module1.fsadcinmv2 * 4096 / Module1.sch2adc12fs); //output before pre-amps +-8.1V is 16v FS /
+                        Module1.adc12scalech2 = 512.0f / (Module1.fsadccounts + 1);  //resolution to screen
                         Module1.ch2ofsetp = Convert.ToInt32(Module1.ch1r8voffset * 512 / Module1.fsadcinmv2);
                         Module1.CmdData[1] = (byte)Module1.ampgainch1;
                         Module1.CmdData[2] = (byte)Module1.ampgainch2;
@@ -113,12 +111,12 @@ namespace CYSABEX{
                         break;
                     case "0.1V":
                         Module1.sch2adc12fs = 4096;
-                        Module1.ampgainch2 = (int)2;
+                        Module1.ampgainch2 = 2;
                         comboBoxVoltDivCH2.Text = "0.1V";
                         labelVoltDivCH2.Text = "0.1V";
                         Module1.fsadcinmv2 = 1600 * Module1.sch1g2a2 / (float)probeAttenCH2;
-                        Module1.fsadccounts = (int)Convert.ToInt32(Module1.fsadcinmv2 * 4096 / Module1.sch2adc12fs); //output before pre-amps +-8.1V is 16v FS /
-                        Module1.adc12scalech2 = (float)(512.0f / (Module1.fsadccounts + 1));  //resolution to screen
+                        Module1.fsadccounts = Convert.ToInt32(Module1.fsadcinmv2 * 4096 / Module1.sch2adc12fs); //output before pre-amps +-8.1V is 16v FS /
+                        Module1.adc12scalech2 = 512.0f / (Module1.fsadccounts + 1);  //resolution to screen
                         // From 0.1V down, the offset is taken from ch1r1p3voffs instead of
                         // ch1r8voffset, matching the change to sch1g2a2 in the full-scale term.
                         Module1.ch2ofsetp = Convert.ToInt32(Module1.ch1r1p3voffs * 512 / Module1.fsadcinmv2);
@@ -138,10 +136,10 @@ namespace CYSABEX{
                         Module1.sch2adc12fs = 1365;
                         comboBoxVoltDivCH2.Text = "50mV";
                         labelVoltDivCH2.Text = "50mV";
-                        Module1.ampgainch2 = (int)1;
+                        Module1.ampgainch2 = 1;
                         Module1.fsadcinmv2 = 800 * Module1.sch1g2a2 / (float)probeAttenCH2;
-                        Module1.fsadccounts = (int)Convert.ToInt32(Module1.fsadcinmv2 * 4096 / Module1.sch2adc12fs); //output before pre-amps +-8.1V is 16v FS /
-                        Module1.adc12scalech2 = (float)(512.0f / (Module1.fsadccounts + 1));  //resolution to screen
+                        Module1.fsadccounts = Convert.ToInt32(Module1.fsadcinmv2 * 4096 / Module1.sch2adc12fs); //output before pre-amps +-8.1V is 16v FS /
+                        Module1.adc12scalech2 = 512.0f / (Module1.fsadccounts + 1);  //resolution to screen
                         Module1.ch2ofsetp = Convert.ToInt32(Module1.ch1r1p3voffs * 512 / Module1.fsadcinmv2);
                         Module1.CmdData[1] = (byte)Module1.ampgainch1;
                         Module1.CmdData[2] = (byte)Module1.ampgainch2;
@@ -156,10 +154,10 @@ namespace CYSABEX{
                         Module1.sch2adc12fs = 1365;
                         comboBoxVoltDivCH2.Text = "20mV";
                         labelVoltDivCH2.Text = "20mV";
-                        Module1.ampgainch2 = (int)1;
+                        Module1.ampgainch2 = 1;
                         Module1.fsadcinmv2 = 320 * Module1.sch1g2a2 / (float)probeAttenCH2;
-                        Module1.fsadccounts = (int)Convert.ToInt32(Module1.fsadcinmv2 * 4096 / Module1.sch2adc12fs); //output before pre-amps +-8.1V is 16v FS /
-                        Module1.adc12scalech2 = (float)(512.0f / (Module1.fsadccounts + 1));  //resolution to screen
+                        Module1.fsadccounts = Convert.ToInt32(Module1.fsadcinmv2 * 4096 / Module1.sch2adc12fs); //output before pre-amps +-8.1V is 16v FS /
+                        Module1.adc12scalech2 = 512.0f / (Module1.fsadccounts + 1);  //resolution to screen
                         Module1.ch2ofsetp = Convert.ToInt32(Module1.ch1r1p3voffs * 512 / Module1.fsadcinmv2);
                         Module1.CmdData[1] = (byte)Module1.ampgainch1;
                         Module1.CmdData[2] = (byte)Module1.ampgainch2;
@@ -174,10 +172,10 @@ namespace CYSABEX{
                         Module1.sch2adc12fs = 1365;
                         comboBoxVoltDivCH2.Text = "10mV";
                         labelVoltDivCH2.Text = "10mV";
-                        Module1.ampgainch2 = (int)1;
+                        Module1.ampgainch2 = 1;
                         Module1.fsadcinmv2 = 160 * Module1.sch1g2a2 / (float)probeAttenCH2;
-                        Module1.fsadccounts = (int)Convert.ToInt32(Module1.fsadcinmv2 * 4096 / Module1.sch2adc12fs); //output before pre-amps +-8.1V is 16v FS /
-                        Module1.adc12scalech2 = (float)(512.0f / (Module1.fsadccounts + 1));  //resolution to screen
+                        Module1.fsadccounts = Convert.ToInt32(Module1.fsadcinmv2 * 4096 / Module1.sch2adc12fs); //output before pre-amps +-8.1V is 16v FS /
+                        Module1.adc12scalech2 = 512.0f / (Module1.fsadccounts + 1);  //resolution to screen
                         Module1.ch2ofsetp = Convert.ToInt32(Module1.ch1r1p3voffs * 512 / Module1.fsadcinmv2);
                         Module1.CmdData[1] = (byte)Module1.ampgainch1;
                         Module1.CmdData[2] = (byte)Module1.ampgainch2;

@@ -546,7 +546,7 @@ namespace CYSABEX
             int numDevices = USBXpress.SI_GetNumDevices(ref deviceCount);
             // SI_GetNumDevices returns SI_SUCCESS (0) on success; a nonzero status or a count
             // below one ends the process before any form setup continues.
-            if (deviceCount < 1 || numDevices != 0)
+            if (deviceCount < 1 || numDevices != SI_SUCCESS)
             {
                 _ = Microsoft.VisualBasic.Interaction.MsgBox(
                     "No DS800 device found. Please connect the device and restart the application.",
@@ -563,7 +563,7 @@ namespace CYSABEX
                 if (!USBXpress.GetProductString(i).Contains("ds8gaa")) continue;
                 this.ds800_device = i;
                 FormMain.Status = USBXpress.SI_Open(i, ref FormMain.DS800_usbhandle);
-                if (FormMain.Status != 0)
+                if (FormMain.Status != SI_SUCCESS)
                 {
                     _ = Microsoft.VisualBasic.Interaction.MsgBox("Usb device is used by another app.",
                         Microsoft.VisualBasic.MsgBoxStyle.Critical, "Device Not Found");
@@ -574,7 +574,7 @@ namespace CYSABEX
                 // Read and write timeouts are both set to 1000 ms, and the baud rate is applied
                 // only when that call succeeds.
                 FormMain.Status = USBXpress.SI_SetTimeouts(1000, 1000);
-                if (FormMain.Status != 0) continue;
+                if (FormMain.Status != SI_SUCCESS) continue;
                 FormMain.Status = USBXpress.SI_SetBaudRate(FormMain.DS800_usbhandle, 833000);
             }
         }
@@ -616,7 +616,7 @@ namespace CYSABEX
             // Each attempt flushes, resends the whole packet and reads one reply byte. The loop
             // returns as soon as that byte equals ACK, and otherwise runs until retries reaches
             // zero.
-            for (; retries > 0 & (rrr != (int)ACK); retries += -1)
+            for (; retries > 0 & (rrr != ACK); retries += -1)
             {
                 this.usbDevices[device].FlushBuffers(1, 1);
                 // Short pauses let the flush settle and give the device time to answer before the
@@ -649,20 +649,20 @@ namespace CYSABEX
             {
                 if (RxBuffer[0] == ACK)
                 {
-                    return (int)ACK;
+                    return ACK;
                 }
                 else if (RxBuffer[0] == NACK)
                 {
-                    return (int)NACK;
+                    return NACK;
                 }
                 else
                 {
-                    return (int)NONE;
+                    return NONE;
                 }
             }
             else
             {
-                return (int)NONE;
+                return NONE;
             }
         }
 
@@ -709,13 +709,11 @@ namespace CYSABEX
 
         private void buttonDrawSineOnPanel_Click(object sender, System.EventArgs e)
         {
-            decimal timeStart = ((decimal)System.DateTime.Now.Ticks / new decimal(10000));
             using (System.Drawing.Graphics graphics = panel1.CreateGraphics())
             {
                 System.Windows.Forms.PaintEventArgs pe = new System.Windows.Forms.PaintEventArgs(graphics, panel1.ClientRectangle);
                 Panel1_Paint(panel1, pe);
             }
-            decimal timeElapsed = ((decimal)System.DateTime.Now.Ticks / new decimal(10000)) - timeStart;
         }
 
         private void buttonGenerateSinePoints_Click(object sender, System.EventArgs e)
@@ -847,13 +845,11 @@ namespace CYSABEX
 
         private void DrawGridOnPanel()
         {
-            decimal timeStart = ((decimal)System.DateTime.Now.Ticks / new decimal(10000));
             using (System.Drawing.Graphics graphics = panel1.CreateGraphics())
             {
                 System.Windows.Forms.PaintEventArgs pe = new System.Windows.Forms.PaintEventArgs(graphics, panel1.ClientRectangle);
                 Panel1_PaintDots(panel1, pe);
             }
-            decimal timeElapsed = ((decimal)System.DateTime.Now.Ticks / new decimal(10000)) - timeStart;
         }
 
         private void textBoxTrLevelmV_TextChanged(object sender, System.EventArgs e)
