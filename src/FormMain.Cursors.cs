@@ -131,7 +131,7 @@ namespace CYSABEX
 
         }
 
-        private void menuStrip1_ItemClicked(object sender, ToolStripItemClickedEventArgs e)
+        private void menuStrip_ItemClicked(object sender, ToolStripItemClickedEventArgs e)
         {
 
         }
@@ -142,7 +142,7 @@ namespace CYSABEX
 
         }
 
-        private void label13_Click(object sender, EventArgs e)
+        private void labelVoltDivCH2_Click(object sender, EventArgs e)
         {
 
         }
@@ -182,12 +182,12 @@ namespace CYSABEX
 
         }
 
-        private void radioButtonTF_CheckedChanged(object sender, EventArgs e)
+        private void radioButtonMeasureCH2_CheckedChanged(object sender, EventArgs e)
         {
 
         }
 
-        private void radioButtonTR_CheckedChanged(object sender, EventArgs e)
+        private void radioButtonMeasureCH1_CheckedChanged(object sender, EventArgs e)
         {
 
         }

@@ -216,7 +216,7 @@ namespace CYSABEX
             this.labelVoltDivCH2.Size = new System.Drawing.Size(64, 28);
             this.labelVoltDivCH2.TabIndex = 17;
             this.labelVoltDivCH2.Text = "0.2V";
-            this.labelVoltDivCH2.Click += new System.EventHandler(this.label13_Click);
+            this.labelVoltDivCH2.Click += new System.EventHandler(this.labelVoltDivCH2_Click);
             // 
             // labelVoltDivCH1
             // 
@@ -857,7 +857,7 @@ namespace CYSABEX
             this.radioButtonMeasureCH2.TabStop = true;
             this.radioButtonMeasureCH2.Text = "CH2";
             this.radioButtonMeasureCH2.UseVisualStyleBackColor = true;
-            this.radioButtonMeasureCH2.CheckedChanged += new System.EventHandler(this.radioButtonTF_CheckedChanged);
+            this.radioButtonMeasureCH2.CheckedChanged += new System.EventHandler(this.radioButtonMeasureCH2_CheckedChanged);
             // 
             // radioButtonMeasureCH1
             // 
@@ -871,7 +871,7 @@ namespace CYSABEX
             this.radioButtonMeasureCH1.TabStop = true;
             this.radioButtonMeasureCH1.Text = "CH1";
             this.radioButtonMeasureCH1.UseVisualStyleBackColor = true;
-            this.radioButtonMeasureCH1.CheckedChanged += new System.EventHandler(this.radioButtonTR_CheckedChanged);
+            this.radioButtonMeasureCH1.CheckedChanged += new System.EventHandler(this.radioButtonMeasureCH1_CheckedChanged);
             // 
             // groupBoxDisplay
             // 
@@ -1332,7 +1332,7 @@ namespace CYSABEX
             this.menuStrip.Size = new System.Drawing.Size(1236, 23);
             this.menuStrip.TabIndex = 18;
             this.menuStrip.Text = "menuStrip1";
-            this.menuStrip.ItemClicked += new System.Windows.Forms.ToolStripItemClickedEventHandler(this.menuStrip1_ItemClicked);
+            this.menuStrip.ItemClicked += new System.Windows.Forms.ToolStripItemClickedEventHandler(this.menuStrip_ItemClicked);
             // 
             // FileMenu
             // 
@@ -1351,7 +1351,7 @@ namespace CYSABEX
             this.LoadSetupMenuItem.Name = "LoadSetupMenuItem";
             this.LoadSetupMenuItem.Size = new System.Drawing.Size(189, 22);
             this.LoadSetupMenuItem.Text = "Load Setup";
-            this.LoadSetupMenuItem.Click += new System.EventHandler(this.toolStripMenuItem1_Click);
+            this.LoadSetupMenuItem.Click += new System.EventHandler(this.LoadSetupMenuItem_Click);
             // 
             // SaveSetupMenuItem
             // 
@@ -1389,7 +1389,7 @@ namespace CYSABEX
             this.CalibrationMenu.Name = "CalibrationMenu";
             this.CalibrationMenu.Size = new System.Drawing.Size(83, 19);
             this.CalibrationMenu.Text = "Calibration";
-            this.CalibrationMenu.Click += new System.EventHandler(this.StripMenuItemCalibration_Click);
+            this.CalibrationMenu.Click += new System.EventHandler(this.CalibrationMenu_Click);
             // 
             // CompensateOffsetMenuItem
             // 
@@ -1411,7 +1411,7 @@ namespace CYSABEX
             this.OptionsMenu.Name = "OptionsMenu";
             this.OptionsMenu.Size = new System.Drawing.Size(66, 19);
             this.OptionsMenu.Text = "Options";
-            this.OptionsMenu.Click += new System.EventHandler(this.StripMenuItemOptions_Click);
+            this.OptionsMenu.Click += new System.EventHandler(this.OptionsMenu_Click);
             // 
             // ColorsMenuItem
             // 

@@ -156,13 +156,13 @@ namespace CYSABEX
             }
         }
 
-        private void StripMenuItemOptions_Click(object sender, EventArgs e)
+        private void OptionsMenu_Click(object sender, EventArgs e)
         {
 
 
         }
 
-        private void StripMenuItemCalibration_Click(object sender, EventArgs e)
+        private void CalibrationMenu_Click(object sender, EventArgs e)
         {
 
         }
@@ -192,7 +192,7 @@ namespace CYSABEX
             miliVoltsPerPixel = Module1.fsadcinmv2 / 1024.0;
             textBoxPositionmV2.Text = Convert.ToString((int)(ch2PosMiliVolts - 16 * (miliVoltsPerPixel)));
         }
-        private void toolStripMenuItem1_Click(object sender, EventArgs e)
+        private void LoadSetupMenuItem_Click(object sender, EventArgs e)
         {
             OpenFileDialog ofd = new OpenFileDialog();
             ofd.InitialDirectory = Application.StartupPath;
