@@ -227,10 +227,10 @@ namespace CYSABEX
         /// </summary>
         public void sdisplaych1f()
         {
-            double xold, yold, X, Y, deltavpp, Nsamples;
+            double xold, yold, X, Y, measured, Nsamples;
             int TotalBytesRead, TXPending;
             int leftslopepos1, leftslopepos2, rightslopepos1, rightslopepos2;
-            int iq, maxtemp, m, n, s, frame;
+            int fallSamples, maxtemp, m, n, s, frame;
             string strvppCH, strfreqCH, strtrCH, strtfCH;
 
             leftslopepos1 = 0;
@@ -460,11 +460,11 @@ namespace CYSABEX
             // Vpp in volts = pixel swing × full-scale mV / 1024 / 1000 × probe attenuation. Example: a
             // swing of 256 px at 1000 mV full scale gives 0.25 V with a x1 probe.
             VppCH1 = (Module1.deltavpp1 * Module1.fsadcinmv1) / 1024 * 0.001 * probeAttenCH1;
-            deltavpp = ((((Module1.deltavpp1) * Module1.fsadcinmv1) / 1024) * 0.001) * probeAttenCH1;
+            measured = ((((Module1.deltavpp1) * Module1.fsadcinmv1) / 1024) * 0.001) * probeAttenCH1;
             // The value is round-tripped through a string with the current culture before it is
             // formatted.
-            deltavpp = double.Parse(deltavpp.ToString(), System.Globalization.NumberStyles.Any);
-            strvppCH = "Vpp:" + deltavpp.ToString("N3") + "V";
+            measured = double.Parse(measured.ToString(), System.Globalization.NumberStyles.Any);
+            strvppCH = "Vpp:" + measured.ToString("N3") + "V";
             if (measureCH1pos1 == "Vpp") labelMeasCH11.Text = strvppCH;
             if (measureCH1pos2 == "Vpp") labelMeasCH12.Text = strvppCH;
             if (measureCH1pos3 == "Vpp") labelMeasCH13.Text = strvppCH;
@@ -478,9 +478,9 @@ namespace CYSABEX
             Module1.deltaf1 = m - n;
             if (Module1.deltaf1 > 0)
             {
-                strfreqCH = "f:  "; deltavpp = ((Module1.sampfrequency / Module1.deltaf1) / 1000000.0);
-                deltavpp = double.Parse(deltavpp.ToString(), System.Globalization.NumberStyles.Any);
-                strfreqCH = strfreqCH + deltavpp.ToString("N0") + "MHz";
+                strfreqCH = "f:  "; measured = ((Module1.sampfrequency / Module1.deltaf1) / 1000000.0);
+                measured = double.Parse(measured.ToString(), System.Globalization.NumberStyles.Any);
+                strfreqCH = strfreqCH + measured.ToString("N0") + "MHz";
                 frequencyCH1 = (Module1.sampfrequency / Module1.deltaf1);
             }
 
@@ -509,7 +509,7 @@ namespace CYSABEX
             Module1.deltatr1 = rightslopepos2 - rightslopepos1;
             if (Module1.deltatr1 == 0) Module1.deltatr1 = 1;
             if (Module1.deltatr1 != 0)
-            { strtrCH = "tr: "; deltavpp = ((Math.Abs(Module1.deltatr1) * 1000000000000.0) / Module1.sampfrequency); deltavpp = double.Parse(deltavpp.ToString(), System.Globalization.NumberStyles.Any); strtrCH = strtrCH + deltavpp.ToString("N0") + "ps"; } //in ps
+            { strtrCH = "tr: "; measured = ((Math.Abs(Module1.deltatr1) * 1000000000000.0) / Module1.sampfrequency); measured = double.Parse(measured.ToString(), System.Globalization.NumberStyles.Any); strtrCH = strtrCH + measured.ToString("N0") + "ps"; } //in ps
 
             if (measureCH1pos1 == "tRise") labelMeasCH11.Text = strtrCH;
             if (measureCH1pos2 == "tRise") labelMeasCH12.Text = strtrCH;
@@ -517,14 +517,14 @@ namespace CYSABEX
             if (measureCH1pos4 == "tRise") labelMeasCH14.Text = strtrCH;
 
             strtfCH = "";
-            iq = leftslopepos2 - leftslopepos1;
+            fallSamples = leftslopepos2 - leftslopepos1;
 
-            if (iq == 0)
-                iq = 1;
-            if (iq != 0)
+            if (fallSamples == 0)
+                fallSamples = 1;
+            if (fallSamples != 0)
             {
-                strtfCH = "tf: "; deltavpp = ((Math.Abs(iq) * 1000000000000.0) / Module1.sampfrequency);
-                deltavpp = double.Parse(deltavpp.ToString(), System.Globalization.NumberStyles.Any); strtfCH = strtfCH + deltavpp.ToString("N0") + "ps";
+                strtfCH = "tf: "; measured = ((Math.Abs(fallSamples) * 1000000000000.0) / Module1.sampfrequency);
+                measured = double.Parse(measured.ToString(), System.Globalization.NumberStyles.Any); strtfCH = strtfCH + measured.ToString("N0") + "ps";
             } //in ps
 
             if (measureCH1pos1 == "tFall") labelMeasCH11.Text = strtfCH;
@@ -596,10 +596,10 @@ namespace CYSABEX
         /// </summary>
         public void sdisplaych2f()
         {
-            double xold, yold, X, Y, deltavpp, Nsamples;
+            double xold, yold, X, Y, measured, Nsamples;
             int TotalBytesRead, TXPending;
             int leftslopepos1, leftslopepos2, rightslopepos1, rightslopepos2;
-            int iq, maxtemp, m, n, s, frame;
+            int fallSamples, maxtemp, m, n, s, frame;
             string strvppCH, strfreqCH, strtrCH, strtfCH;
             leftslopepos1 = 0;
             leftslopepos2 = 0;
@@ -786,9 +786,9 @@ namespace CYSABEX
 
             Module1.deltavpp2 = maxtemp - s;
             VppCH2 = (Module1.deltavpp2 * Module1.fsadcinmv2) / 1024 * 0.001 * probeAttenCH2;
-            deltavpp = ((((Module1.deltavpp2) * Module1.fsadcinmv2) / 1024) * 0.001) * probeAttenCH2;
-            deltavpp = double.Parse(deltavpp.ToString(), System.Globalization.NumberStyles.Any);
-            strvppCH = "Vpp:" + deltavpp.ToString("N3") + "V";
+            measured = ((((Module1.deltavpp2) * Module1.fsadcinmv2) / 1024) * 0.001) * probeAttenCH2;
+            measured = double.Parse(measured.ToString(), System.Globalization.NumberStyles.Any);
+            strvppCH = "Vpp:" + measured.ToString("N3") + "V";
             if (measureCH2pos1 == "Vpp") labelMeasCH21.Text = strvppCH;
             if (measureCH2pos2 == "Vpp") labelMeasCH22.Text = strvppCH;
             if (measureCH2pos3 == "Vpp") labelMeasCH23.Text = strvppCH;
@@ -800,9 +800,9 @@ namespace CYSABEX
             Module1.deltaf2 = m - n;
             if (Module1.deltaf2 > 0)
             {
-                strfreqCH = "f:  "; deltavpp = ((Module1.sampfrequency / Module1.deltaf2) / 1000000.0);
-                deltavpp = double.Parse(deltavpp.ToString(), System.Globalization.NumberStyles.Any);
-                strfreqCH = strfreqCH + deltavpp.ToString("N0") + "MHz";
+                strfreqCH = "f:  "; measured = ((Module1.sampfrequency / Module1.deltaf2) / 1000000.0);
+                measured = double.Parse(measured.ToString(), System.Globalization.NumberStyles.Any);
+                strfreqCH = strfreqCH + measured.ToString("N0") + "MHz";
             }
 
             // Unlike channel 1, no frequency value is stored for channel 2.
@@ -823,7 +823,7 @@ namespace CYSABEX
             Module1.deltatr2 = rightslopepos2 - rightslopepos1;
             if (Module1.deltatr2 == 0) Module1.deltatr2 = 1;
             if (Module1.deltatr2 != 0)
-            { strtrCH = "tr: "; deltavpp = ((Math.Abs(Module1.deltatr2) * 1000000000000.0) / Module1.sampfrequency); deltavpp = double.Parse(deltavpp.ToString(), System.Globalization.NumberStyles.Any); strtrCH = strtrCH + deltavpp.ToString("N0") + "ps"; } //in ps
+            { strtrCH = "tr: "; measured = ((Math.Abs(Module1.deltatr2) * 1000000000000.0) / Module1.sampfrequency); measured = double.Parse(measured.ToString(), System.Globalization.NumberStyles.Any); strtrCH = strtrCH + measured.ToString("N0") + "ps"; } //in ps
             if (measureCH2pos1 == "tRise") labelMeasCH21.Text = strtrCH;
             if (measureCH2pos2 == "tRise") labelMeasCH22.Text = strtrCH;
             if (measureCH2pos3 == "tRise") labelMeasCH23.Text = strtrCH;
@@ -833,13 +833,13 @@ namespace CYSABEX
                 Module1.istate = "scopech1f";
 
             strtfCH = "";
-            iq = leftslopepos2 - leftslopepos1;
-            if (iq == 0)
-                iq = 1;
-            if (iq != 0)
+            fallSamples = leftslopepos2 - leftslopepos1;
+            if (fallSamples == 0)
+                fallSamples = 1;
+            if (fallSamples != 0)
             {
-                strtfCH = "tf: "; deltavpp = ((Math.Abs(iq) * 1000000000000.0) / Module1.sampfrequency);
-                deltavpp = double.Parse(deltavpp.ToString(), System.Globalization.NumberStyles.Any); strtfCH = strtfCH + deltavpp.ToString("N0") + "ps";
+                strtfCH = "tf: "; measured = ((Math.Abs(fallSamples) * 1000000000000.0) / Module1.sampfrequency);
+                measured = double.Parse(measured.ToString(), System.Globalization.NumberStyles.Any); strtfCH = strtfCH + measured.ToString("N0") + "ps";
             } //in ps
             if (measureCH2pos1 == "tFall") labelMeasCH21.Text = strtfCH;
             if (measureCH2pos2 == "tFall") labelMeasCH22.Text = strtfCH;

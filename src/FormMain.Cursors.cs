@@ -72,37 +72,37 @@ namespace CYSABEX
                 intPICTopoffset = Module1.intPICTopoffset;
                 intDScale = Module1.intDScale;
                 // Clear previous Cursor1V
-                using (Graphics dcs = panel1.CreateGraphics())
+                using (Graphics graphics = panel1.CreateGraphics())
                 {
                     using Pen pen = new Pen(panel1.BackColor);
                     pen.DashStyle = System.Drawing.Drawing2D.DashStyle.Solid;
                     // Horizontal lines span x from 1 to 320 grid units and vertical lines span y
                     // from 1 to 256, both scaled by intDScale and shifted by the picture offsets.
-                    dcs.DrawLine(pen, intDScale + intPICLeftoffset, Module1.intCR1Vpos + intPICTopoffset, 320 * intDScale + intPICLeftoffset, Module1.intCR1Vpos + intPICTopoffset);
+                    graphics.DrawLine(pen, intDScale + intPICLeftoffset, Module1.intCR1Vpos + intPICTopoffset, 320 * intDScale + intPICLeftoffset, Module1.intCR1Vpos + intPICTopoffset);
                 }
 
                 // Clear previous Cursor2V
-                using (Graphics dcs = panel1.CreateGraphics())
+                using (Graphics graphics = panel1.CreateGraphics())
                 {
                     using Pen pen = new Pen(panel1.BackColor);
                     pen.DashStyle = System.Drawing.Drawing2D.DashStyle.Solid;
-                    dcs.DrawLine(pen, intDScale + intPICLeftoffset, Module1.intCR2Vpos + intPICTopoffset, 320 * intDScale + intPICLeftoffset, Module1.intCR2Vpos + intPICTopoffset);
+                    graphics.DrawLine(pen, intDScale + intPICLeftoffset, Module1.intCR2Vpos + intPICTopoffset, 320 * intDScale + intPICLeftoffset, Module1.intCR2Vpos + intPICTopoffset);
                 }
 
                 // Clear previous Cursor1H
-                using (Graphics dcs = panel1.CreateGraphics())
+                using (Graphics graphics = panel1.CreateGraphics())
                 {
                     using Pen pen = new Pen(panel1.BackColor);
                     pen.DashStyle = System.Drawing.Drawing2D.DashStyle.Solid;
-                    dcs.DrawLine(pen, Module1.intCR1Hpos + intPICLeftoffset, intDScale + intPICTopoffset, Module1.intCR1Hpos + intPICLeftoffset, 256 * intDScale + intPICTopoffset);
+                    graphics.DrawLine(pen, Module1.intCR1Hpos + intPICLeftoffset, intDScale + intPICTopoffset, Module1.intCR1Hpos + intPICLeftoffset, 256 * intDScale + intPICTopoffset);
                 }
 
                 // Clear previous Cursor2H
-                using (Graphics dcs = panel1.CreateGraphics())
+                using (Graphics graphics = panel1.CreateGraphics())
                 {
                     using Pen pen = new Pen(panel1.BackColor);
                     pen.DashStyle = System.Drawing.Drawing2D.DashStyle.Solid;
-                    dcs.DrawLine(pen, Module1.intCR2Hpos + intPICLeftoffset, intDScale + intPICTopoffset, Module1.intCR2Hpos + intPICLeftoffset, 256 * intDScale + intPICTopoffset);
+                    graphics.DrawLine(pen, Module1.intCR2Hpos + intPICLeftoffset, intDScale + intPICTopoffset, Module1.intCR2Hpos + intPICLeftoffset, 256 * intDScale + intPICTopoffset);
                 }
             }
             catch
@@ -348,8 +348,8 @@ namespace CYSABEX
 
         public void deltacursorvert()
         {
-            double slopen;
-            double dblslope = 0;
+            double dblResistance;
+            double dblRoundeddV = 0;
             double dbldV;
             try
             {
@@ -374,14 +374,14 @@ namespace CYSABEX
                         // entering the resistance formula, so the ohm reading follows the rounded
                         // value; "N3" output uses the current culture, and Double.Parse reads it
                         // back with the same culture.
-                        dblslope = double.Parse(dbldV.ToString("N3"));
+                        dblRoundeddV = double.Parse(dbldV.ToString("N3"));
 
                         // Rodc = 50/(0.372/(0.186 + dV)-1)
-                        slopen = 50 / (0.372 / (0.186 + dblslope) - 1);
+                        dblResistance = 50 / (0.372 / (0.186 + dblRoundeddV) - 1);
                         // Example for 0.1V: deltacr 40 gives dV 0.0625, so 50 / (0.372 / 0.2485 -
                         // 1) is about 99.2 Ohm. When dV equals 0.186 the denominator is zero and
                         // the result is infinity rather than an exception.
-                        labelDeltaCursor.Text = double.Parse(slopen.ToString()).ToString("N1") + " Ohm";
+                        labelDeltaCursor.Text = double.Parse(dblResistance.ToString()).ToString("N1") + " Ohm";
                     }
 
                     // Only 0.1V and 50mV have a TDR resistance formula; with any other CH2 scale
@@ -391,14 +391,14 @@ namespace CYSABEX
                         // 12bits * 5000/4096 * 25Ohm = 3750ohm
                         dbldV = Module1.deltacr * 0.78125;
 
-                        dblslope = double.Parse(dbldV.ToString("N3"));
+                        dblRoundeddV = double.Parse(dbldV.ToString("N3"));
 
                         // Rodc = 50/(1090/(545 + dV)-1)
-                        slopen = 50 / (1090 / (545 + dblslope) - 1);
+                        dblResistance = 50 / (1090 / (545 + dblRoundeddV) - 1);
                         // Example for 50mV: deltacr 40 gives dV 31.25, so 50 / (1090 / 576.25 - 1)
                         // is about 56.1 Ohm. dV equal to 545 (deltacr 697.6) makes the denominator
                         // zero.
-                        labelDeltaCursor.Text = double.Parse(slopen.ToString()).ToString("N1") + " Ohm";
+                        labelDeltaCursor.Text = double.Parse(dblResistance.ToString()).ToString("N1") + " Ohm";
                     }
 
                     return; // TDR mode resistance calc end

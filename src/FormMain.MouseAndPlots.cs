@@ -634,7 +634,7 @@ namespace CYSABEX
 
 			float x1 = 0f;
 			double y1 = 0d, y2 = 0d;
-			int ccc = 0;
+			int sampleIndex = 0;
 
 			try
 			{
@@ -657,20 +657,20 @@ namespace CYSABEX
 				{
 
 					// Columns 1 to 640 map one screen pixel per sample.
-					for (int i12 = 1; i12 <= 640; i12++)
+					for (int column = 1; column <= 640; column++)
 					{
 
-						ccc = i12;
+						sampleIndex = column;
 						// When stopped, the read index is shifted by the horizontal offset so a
 						// stored record can be scrolled.
 						if (Module1.istate == "stoped")
 						{
-							ccc = i12 + Module1.hofpixels1;
+							sampleIndex = column + Module1.hofpixels1;
 						}
 
 						// Row 256 is mid-screen. The sample's distance from the channel position
 						// is scaled to pixels, then the pixel offset is subtracted.
-						y2 = 256 + (Module1.CH1pos - Module1.bufferch1[ccc]) * Module1.adc12scalech1 - Module1.ch1ofsetp;
+						y2 = 256 + (Module1.CH1pos - Module1.bufferch1[sampleIndex]) * Module1.adc12scalech1 - Module1.ch1ofsetp;
 						// Clamping to 1–511 keeps out-of-range samples on the top or bottom edge
 						// instead of off the bitmap.
 						if (y2 > 511)
@@ -683,35 +683,35 @@ namespace CYSABEX
 						}
 						// The first three columns are only used to seed x1 and y1, so the first
 						// line segment never starts at the 0,0 initial values.
-						if (i12 > 3)
+						if (column > 3)
 						{
 							// Stops drawing once the shifted index passes 644, so scrolling past
 							// the end of the record leaves blank columns.
-							if (ccc < 645)
+							if (sampleIndex < 645)
 							{
 								if (checkBoxDrawDots.Checked)
 								{
-									bmpGridAndSine.SetPixel(i12 + GridLocationLeft, (int)y2 + GridLocationTop, ColorCH1);
+									bmpGridAndSine.SetPixel(column + GridLocationLeft, (int)y2 + GridLocationTop, ColorCH1);
 								}
 								else
 								{
 									// In line mode each column joins the previous point (x1, y1)
 									// to the current one, so the order of updating x1, y1 and the
 									// current point matters.
-									using (Graphics Graphic1 = Graphics.FromImage(bmpGridAndSine))
+									using (Graphics graphics = Graphics.FromImage(bmpGridAndSine))
 									{
 										using Pen pen1 = new Pen(ColorCH1);
-										Graphic1.DrawLine(pen1, Convert.ToInt32(x1 + GridLocationLeft), Convert.ToInt32(y1 + GridLocationTop), Convert.ToInt32(i12 + GridLocationLeft), Convert.ToInt32(y2 + GridLocationTop));
+										graphics.DrawLine(pen1, Convert.ToInt32(x1 + GridLocationLeft), Convert.ToInt32(y1 + GridLocationTop), Convert.ToInt32(column + GridLocationLeft), Convert.ToInt32(y2 + GridLocationTop));
 									}
 								}
 							}
 						}
-						Module1.oldm = Module1.m[i12];
-						x1 = i12;
+						Module1.oldm = Module1.m[column];
+						x1 = column;
 						y1 = y2;
 						// Keeps the drawn row per column in m, so other code can read the
 						// on-screen trace.
-						Module1.m[i12] = Convert.ToInt32(y2);
+						Module1.m[column] = Convert.ToInt32(y2);
 					}
 				}
 				if (checkBoxEnableCH2.CheckState == CheckState.Checked)
@@ -719,17 +719,17 @@ namespace CYSABEX
 
 					// CH2 uses the same mapping as CH1 but with its own buffer, scale and offset,
 					// drawn in cyan over CH1.
-					for (int i12 = 1; i12 <= 640; i12++)
+					for (int column = 1; column <= 640; column++)
 					{
 
-						ccc = i12;
+						sampleIndex = column;
 
 						if (Module1.istate == "stoped")
 						{
-							ccc = i12 + Module1.hofpixels2;
+							sampleIndex = column + Module1.hofpixels2;
 						}
 
-						y2 = 256 + (Module1.CH2pos - Module1.bufferch2[ccc]) * Module1.adc12scalech2 - Module1.ch2ofsetp;
+						y2 = 256 + (Module1.CH2pos - Module1.bufferch2[sampleIndex]) * Module1.adc12scalech2 - Module1.ch2ofsetp;
 						if (y2 > 511)
 						{
 							y2 = 511;
@@ -738,30 +738,30 @@ namespace CYSABEX
 						{
 							y2 = 1;
 						}
-						if (i12 > 3)
+						if (column > 3)
 						{
-							if (ccc < 645)
+							if (sampleIndex < 645)
 							{
 
 								if (checkBoxDrawDots.Checked)
 								{
-									bmpGridAndSine.SetPixel(i12 + GridLocationLeft, (int)y2 + GridLocationTop, Color.Cyan);
+									bmpGridAndSine.SetPixel(column + GridLocationLeft, (int)y2 + GridLocationTop, Color.Cyan);
 								}
 								else
 								{
-									using (Graphics Graphic1 = Graphics.FromImage(bmpGridAndSine))
+									using (Graphics graphics = Graphics.FromImage(bmpGridAndSine))
 									{
 										using Pen pen1 = new Pen(Color.Cyan);
-										Graphic1.DrawLine(pen1, Convert.ToInt32(x1 + GridLocationLeft), Convert.ToInt32(y1 + GridLocationTop), Convert.ToInt32(i12 + GridLocationLeft), Convert.ToInt32(y2 + GridLocationTop));
+										graphics.DrawLine(pen1, Convert.ToInt32(x1 + GridLocationLeft), Convert.ToInt32(y1 + GridLocationTop), Convert.ToInt32(column + GridLocationLeft), Convert.ToInt32(y2 + GridLocationTop));
 									}
 								}
 
 							}
 						}
-						Module1.oldm = Module1.mCH2[i12];
-						x1 = i12;
+						Module1.oldm = Module1.mCH2[column];
+						x1 = column;
 						y1 = y2;
-						Module1.mCH2[i12] = Convert.ToInt32(y2);
+						Module1.mCH2[column] = Convert.ToInt32(y2);
 					}
 
 				}
@@ -787,7 +787,7 @@ namespace CYSABEX
 		public void displayTrigger()
 		{
 
-			using (Graphics Graphic1 = Graphics.FromImage(bmpGridAndSine))
+			using (Graphics graphics = Graphics.FromImage(bmpGridAndSine))
 			{
 				Pen trigger;
 				trigger = new Pen(ColorTrigger);
@@ -797,11 +797,11 @@ namespace CYSABEX
 				// value of 0 hides it.
 				if ((trigPosPixels512p > 0) && (trigPosPixels512p < 640))
 				{
-					Graphic1.DrawLine(trigger, GridLocationLeft, trigPosPixels512p + GridLocationTop, GridLocationLeft + GridWidth, trigPosPixels512p + GridLocationTop);
+					graphics.DrawLine(trigger, GridLocationLeft, trigPosPixels512p + GridLocationTop, GridLocationLeft + GridWidth, trigPosPixels512p + GridLocationTop);
 				}
 				if ((trigHorPosPixels640p > 0) && (trigHorPosPixels640p < 640))
 				{
-					Graphic1.DrawLine(trigger, trigHorPosPixels640p + GridLocationLeft, GridLocationTop, trigHorPosPixels640p + GridLocationLeft, GridLocationTop + GridHaight);
+					graphics.DrawLine(trigger, trigHorPosPixels640p + GridLocationLeft, GridLocationTop, trigHorPosPixels640p + GridLocationLeft, GridLocationTop + GridHaight);
 				}
 			}
 
@@ -816,13 +816,13 @@ namespace CYSABEX
 		{
 			int x1;
 			int y1;
-			int z1;
+			int scale;
 
 			try
 			{
 				x1 = GridLocationLeft;
 				y1 = GridLocationTop;
-				z1 = Module1.intDScale;
+				scale = Module1.intDScale;
 
 				if (Module1.intCRactive == 0)
 				{
@@ -837,8 +837,8 @@ namespace CYSABEX
 						Pen pen1 = new Pen(System.Drawing.Color.White);
 						// The line runs from intDScale to 320 times intDScale, measured from the
 						// grid's left edge.
-						graphics.DrawLine(pen1, z1 + x1, Module1.intCR2Vpos + y1, 320 * z1 + x1, Module1.intCR2Vpos + y1); //:	CR2:CR2 
-						graphics.DrawLine(pen1, z1 + x1, Module1.intCR1Vpos + y1, 320 * z1 + x1, Module1.intCR1Vpos + y1); //:	CR1:CR1 
+						graphics.DrawLine(pen1, scale + x1, Module1.intCR2Vpos + y1, 320 * scale + x1, Module1.intCR2Vpos + y1); //:	CR2:CR2 
+						graphics.DrawLine(pen1, scale + x1, Module1.intCR1Vpos + y1, 320 * scale + x1, Module1.intCR1Vpos + y1); //:	CR1:CR1 
 						deltacursorvert();
 					}
 
@@ -848,8 +848,8 @@ namespace CYSABEX
 					using (Graphics graphics = Graphics.FromImage(bmpGridAndSine))
 					{
 						Pen pen1 = new Pen(System.Drawing.Color.White);
-						graphics.DrawLine(pen1, z1 + x1, Module1.intCR2Vpos + y1, 320 * z1 + x1, Module1.intCR2Vpos + y1); //:	CR2:CR2 
-						graphics.DrawLine(pen1, z1 + x1, Module1.intCR1Vpos + y1, 320 * z1 + x1, Module1.intCR1Vpos + y1); //:	CR1:CR1 
+						graphics.DrawLine(pen1, scale + x1, Module1.intCR2Vpos + y1, 320 * scale + x1, Module1.intCR2Vpos + y1); //:	CR2:CR2 
+						graphics.DrawLine(pen1, scale + x1, Module1.intCR1Vpos + y1, 320 * scale + x1, Module1.intCR1Vpos + y1); //:	CR1:CR1 
 						deltacursorvert();
 					}
 

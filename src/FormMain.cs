@@ -609,14 +609,14 @@ namespace CYSABEX
         }
 
         /// <summary>Sending Command and waiting ACK</summary>
-        public bool sendk(int device, int Command, byte[] Data9, int retries)
+        public bool sendk(int device, int Command, byte[] Data, int retries)
         {
-            int rrr = 0;
-            int wegot = 0;
+            int reply = 0;
+            int received = 0;
             // Each attempt flushes, resends the whole packet and reads one reply byte. The loop
             // returns as soon as that byte equals ACK, and otherwise runs until retries reaches
             // zero.
-            for (; retries > 0 & (rrr != ACK); retries += -1)
+            for (; retries > 0 & (reply != ACK); retries += -1)
             {
                 this.usbDevices[device].FlushBuffers(1, 1);
                 // Short pauses let the flush settle and give the device time to answer before the
@@ -624,7 +624,7 @@ namespace CYSABEX
                 System.Threading.Thread.Sleep(2);
                 this.CommSend(device, Command, this.TxData);
                 System.Threading.Thread.Sleep(1);
-                if (this.usbDevices[device].Read(this.RxBuffer, 1, ref wegot, 0))
+                if (this.usbDevices[device].Read(this.RxBuffer, 1, ref received, 0))
                 {
                     if (this.RxBuffer[0] == ACK)
                     {
