@@ -71,16 +71,17 @@ namespace CYSABEX
                if (trigHorPosPixels640p > 640){trigHorPosPixels640p = 640;}
 
                 //  calculate max allowed triger position based on inserion delay - input delay
-               double X = trigHorPosPixels640p * picoSecondsPerPixel;
-               // M is the latest trigger time the screen can show, the channel 1 input line delay
-               // minus the trigger insertion delay; a pixel position whose time exceeds M is
-               // pulled back to M.
-               int M = InputDelayLInepsCH1-TriggerINsertionDelaypsTRIG1; 
+               double triggerTimeps = trigHorPosPixels640p * picoSecondsPerPixel;
+               // maxTriggerTimeps is the latest trigger time the screen can show, the channel 1
+               // input line delay minus the trigger insertion delay; a pixel position whose time
+               // exceeds it is pulled back to it.
+               int maxTriggerTimeps = InputDelayLInepsCH1-TriggerINsertionDelaypsTRIG1; 
 
-                if (X > M)
+                if (triggerTimeps > maxTriggerTimeps)
                 {
-                    // Snaps the marker back to the pixel that matches M and switches horizontal
-                    // mode to manual, so the out-of-range drag does not keep pushing the delay.
+                    // Snaps the marker back to the pixel that matches maxTriggerTimeps and switches
+                    // horizontal mode to manual, so the out-of-range drag does not keep pushing the
+                    // delay.
                     trigHorPosPixels640p = (int) (((InputDelayLInepsCH1-TriggerINsertionDelaypsTRIG1)* pixelsPerPicoSecond));
                     radioButtonHorizontalManual.Checked = true;
                     labelHorizError.Text = "Out of range! Decrease time/div, or increase input delay.";
@@ -89,13 +90,13 @@ namespace CYSABEX
                 labelHorizError.Text = ""; //clear error text
                 }
 
-                // Delay grows as the marker moves left: at pixel 0 the delay equals M, and each
-                // pixel to the right takes picoSecondsPerPixel off it. Example: M = 10000 ps, 20
-                // ps per pixel, pixel 100 gives 8000 ps.
-                HorizontalDelayps = M- ((int)(trigHorPosPixels640p * picoSecondsPerPixel)); 
+                // Delay grows as the marker moves left: at pixel 0 the delay equals
+                // maxTriggerTimeps, and each pixel to the right takes picoSecondsPerPixel off it.
+                // Example: maxTriggerTimeps = 10000 ps, 20 ps per pixel, pixel 100 gives 8000 ps.
+                HorizontalDelayps = maxTriggerTimeps- ((int)(trigHorPosPixels640p * picoSecondsPerPixel)); 
 
-                // The delay is held within 0 to 50000 ps after the subtraction, so a negative M or
-                // a large pixel time always ends at 0.
+                // The delay is held within 0 to 50000 ps after the subtraction, so a negative
+                // maxTriggerTimeps or a large pixel time always ends at 0.
                 if (HorizontalDelayps < 0) { HorizontalDelayps = 0; }
                 if (HorizontalDelayps > 50000) { HorizontalDelayps = 50000; }
                 

@@ -486,13 +486,9 @@ namespace CYSABEX
 			if (TriggerMoving && Control.MouseButtons == MouseButtons.Left)
 			{
 
-				int a;
-
-				a = e.Y;
-
 				// The label moves with the pointer, so e.Y is an offset that is added to the
 				// stored position.
-				trigPosPixels512p = trigPosPixels512p + a;
+				trigPosPixels512p = trigPosPixels512p + e.Y;
 
 				if (trigPosPixels512p < 0)
 				{

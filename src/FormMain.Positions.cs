@@ -76,34 +76,34 @@ namespace CYSABEX
         }
         private int timeDivps()
         {
-            int hJump = 0;
+            int psPerDiv = 0;
             switch (comboBoxTimeDiv.Text)
             {
-                case "25ps/div": hJump = 25; break;
-                case "50ps/div": hJump = 50; break;
-                case "100ps/div": hJump = 100; break;
-                case "200ps/div": hJump = 200; break;
-                case "500ps/div": hJump = 500; break;
-                case "1ns/div": hJump = 1000; break;
-                case "2ns/div": hJump = 2000; break;
-                case "5ns/div": hJump = 5000; break;
-                case "10ns/div": hJump = 10000; break;
-                case "20ns/div": hJump = 20 * 1000; break;
-                case "50ns/div": hJump = 50 * 1000; break;
-                case "100ns/div": hJump = 100 * 1000; break;
-                case "200ns/div": hJump = 200 * 1000; break;
-                case "500ns/div": hJump = 500 * 1000; break;
-                case "1us/div": hJump = 1000 * 1000; break;
-                case "2us/div": hJump = 2000 * 1000; break;
-                case "5us/div": hJump = 5000 * 1000; break;
-                case "10us/div": hJump = 10000 * 1000; break;
-                case "20us/div": hJump = 20000 * 1000; break;
-                case "50us/div": hJump = 50000 * 1000; break;
-                case "100us/div": hJump = 100000 * 1000; break;
-                case "200us/div": hJump = 200000 * 1000; break;
-                case "500us/div": hJump = 500000 * 1000; break;
+                case "25ps/div": psPerDiv = 25; break;
+                case "50ps/div": psPerDiv = 50; break;
+                case "100ps/div": psPerDiv = 100; break;
+                case "200ps/div": psPerDiv = 200; break;
+                case "500ps/div": psPerDiv = 500; break;
+                case "1ns/div": psPerDiv = 1000; break;
+                case "2ns/div": psPerDiv = 2000; break;
+                case "5ns/div": psPerDiv = 5000; break;
+                case "10ns/div": psPerDiv = 10000; break;
+                case "20ns/div": psPerDiv = 20 * 1000; break;
+                case "50ns/div": psPerDiv = 50 * 1000; break;
+                case "100ns/div": psPerDiv = 100 * 1000; break;
+                case "200ns/div": psPerDiv = 200 * 1000; break;
+                case "500ns/div": psPerDiv = 500 * 1000; break;
+                case "1us/div": psPerDiv = 1000 * 1000; break;
+                case "2us/div": psPerDiv = 2000 * 1000; break;
+                case "5us/div": psPerDiv = 5000 * 1000; break;
+                case "10us/div": psPerDiv = 10000 * 1000; break;
+                case "20us/div": psPerDiv = 20000 * 1000; break;
+                case "50us/div": psPerDiv = 50000 * 1000; break;
+                case "100us/div": psPerDiv = 100000 * 1000; break;
+                case "200us/div": psPerDiv = 200000 * 1000; break;
+                case "500us/div": psPerDiv = 500000 * 1000; break;
             }
-            return (hJump);
+            return (psPerDiv);
         }
 
         private void buttonHorizontalDelayDecrement_Click(object sender, EventArgs e)
