@@ -297,7 +297,7 @@ namespace CYSABEX
             timestampmsend = (decimal)DateTime.Now.Ticks / 10000;
             myproccestimestoring = timestampmsend - timestampmsstart;
 
-            labelHorizError.Text = Convert.ToString("sampling proc. time " + ((int)myproccestimestoring).ToString() + " ms");
+            labelHorizError.Text = "sampling proc. time " + ((int)myproccestimestoring).ToString() + " ms";
 
             timestampmsstart = (decimal)DateTime.Now.Ticks / 10000;
 
@@ -587,7 +587,7 @@ namespace CYSABEX
         {
             timestampmsend = (decimal)DateTime.Now.Ticks / 10000;
             myproccestimestoring = timestampmsend - timestampmsstart;
-            labelHorizError.Text = Convert.ToString("sampling proc. time " + ((int)myproccestimestoring).ToString() + " ms");
+            labelHorizError.Text = "sampling proc. time " + ((int)myproccestimestoring).ToString() + " ms";
         }
 
         /// <summary>

@@ -445,7 +445,7 @@ namespace CYSABEX
                 Module1.cursorselect = 1;
                 // Full-scale ADC span in counts; each case below replaces it, 4096 for the 0.1V to
                 // 1V ranges and 1365 for 50mV and below.
-                Module1.sch1adc12fs = System.Convert.ToInt32(4096); // sch1adc12fs,, only used in calulation not in register
+                Module1.sch1adc12fs = 4096; // sch1adc12fs,, only used in calulation not in register
 
                 // Both range multipliers are reset to 1, so the full-scale values below are the
                 // plain figures divided by probe attenuation.

@@ -15,8 +15,8 @@ namespace CYSABEX
             // carry the trigger position for the first command.
             int ldelay = 65000;
 
-            // CmdData[1] and CmdData[2] take the trigger position first. They are overwritten at
-            // line 60, so the SETTRIG send must happen before that call.
+            // CmdData[1] and CmdData[2] take the trigger position first. They are overwritten with
+            // the delay below, so the SETTRIG send must happen before that call.
             Module1.ltotx33(trigPosCounts12b, ref Module1.Dummy1, ref Module1.Dummy2, ref Module1.CmdData[1], ref Module1.CmdData[2]);
             // Start from 0 so the edge/source code below is always written fresh rather than left
             // over from an earlier command.
@@ -343,8 +343,8 @@ namespace CYSABEX
         /// </summary>
         private void loadconfigsmon(string filename)
         {
-            string lstring = "";
-            string ldummy = "";
+            string lkey = "";
+            string lvalue = "";
 
             try
             {
@@ -361,384 +361,384 @@ namespace CYSABEX
                 // the error path. Another open of number 5 elsewhere would clash with this one.
                 FileSystem.FileOpen(5, filename, OpenMode.Input, OpenAccess.Default, OpenShare.Default, -1);
                 lline = FileSystem.LineInput(5);
-                lstring = lline.Split('\t')[0].Trim();
+                lkey = lline.Split('\t')[0].Trim();
                 // A line without a tab makes index 1 out of range. That exception jumps to the
                 // catch, leaving every earlier setting applied and later ones untouched.
-                ldummy = lline.Split('\t')[1].Trim();
-                if (lstring == "tabControlTriggerSource")
+                lvalue = lline.Split('\t')[1].Trim();
+                if (lkey == "tabControlTriggerSource")
                 {
                     // ToUInt32 rejects negative text, and a value past the tab count makes
                     // SelectedIndex throw. Either case ends the load at this line.
-                    tabControlTriggerSource.SelectedIndex = (int)Convert.ToUInt32(ldummy);
+                    tabControlTriggerSource.SelectedIndex = (int)Convert.ToUInt32(lvalue);
                 }
                 lline = FileSystem.LineInput(5);
-                lstring = lline.Split('\t')[0].Trim();
-                ldummy = lline.Split('\t')[1].Trim();
-                if (lstring == "tabControlTriggerEdge")
+                lkey = lline.Split('\t')[0].Trim();
+                lvalue = lline.Split('\t')[1].Trim();
+                if (lkey == "tabControlTriggerEdge")
                 {
-                    tabControlTriggerEdge.SelectedIndex = (int)Convert.ToUInt32(ldummy);
+                    tabControlTriggerEdge.SelectedIndex = (int)Convert.ToUInt32(lvalue);
                 }
                 lline = FileSystem.LineInput(5);
-                lstring = lline.Split('\t')[0].Trim();
-                ldummy = lline.Split('\t')[1].Trim();
-                if (lstring == "ScrollBarHysteresis.Value")
+                lkey = lline.Split('\t')[0].Trim();
+                lvalue = lline.Split('\t')[1].Trim();
+                if (lkey == "ScrollBarHysteresis.Value")
                 {
                     // double.Parse follows the current culture, so "1.5" and "1,5" parse
                     // differently on different machines. A value outside the scroll bar's
                     // Minimum..Maximum throws.
-                    ScrollBarHysteresis.Value = Convert.ToInt32(double.Parse(ldummy));
+                    ScrollBarHysteresis.Value = Convert.ToInt32(double.Parse(lvalue));
                 }
                 lline = FileSystem.LineInput(5);
-                lstring = lline.Split('\t')[0].Trim();
-                ldummy = lline.Split('\t')[1].Trim();
-                if (lstring == "triggerLevelmv.text")
+                lkey = lline.Split('\t')[0].Trim();
+                lvalue = lline.Split('\t')[1].Trim();
+                if (lkey == "triggerLevelmv.text")
                 {
-                    textBoxTrLevelmV.Text = ldummy;
+                    textBoxTrLevelmV.Text = lvalue;
                 }
                 lline = FileSystem.LineInput(5);
-                lstring = lline.Split('\t')[0].Trim();
-                ldummy = lline.Split('\t')[1].Trim();
-                if (lstring == "EnableCH1.Value")
+                lkey = lline.Split('\t')[0].Trim();
+                lvalue = lline.Split('\t')[1].Trim();
+                if (lkey == "EnableCH1.Value")
                 {
                     // The number is cast straight to CheckState, so 0 = Unchecked, 1 = Checked, 2
                     // = Indeterminate. Other integers are not checked here.
-                    checkBoxEnableCH1.CheckState = (CheckState)Convert.ToInt32(double.Parse(ldummy));
+                    checkBoxEnableCH1.CheckState = (CheckState)Convert.ToInt32(double.Parse(lvalue));
                 }
                 lline = FileSystem.LineInput(5);
-                lstring = lline.Split('\t')[0].Trim();
-                ldummy = lline.Split('\t')[1].Trim();
-                if (lstring == "EnableCH2.Value")
+                lkey = lline.Split('\t')[0].Trim();
+                lvalue = lline.Split('\t')[1].Trim();
+                if (lkey == "EnableCH2.Value")
                 {
-                    checkBoxEnableCH2.CheckState = (CheckState)Convert.ToInt32(double.Parse(ldummy));
+                    checkBoxEnableCH2.CheckState = (CheckState)Convert.ToInt32(double.Parse(lvalue));
                 }
                 lline = FileSystem.LineInput(5);
-                lstring = lline.Split('\t')[0].Trim();
-                ldummy = lline.Split('\t')[1].Trim();
-                if (lstring == "VoltDivCH1.text")
+                lkey = lline.Split('\t')[0].Trim();
+                lvalue = lline.Split('\t')[1].Trim();
+                if (lkey == "VoltDivCH1.text")
                 {
-                    comboBoxVoltDivCH1.Text = ldummy;
+                    comboBoxVoltDivCH1.Text = lvalue;
                 }
                 lline = FileSystem.LineInput(5);
-                lstring = lline.Split('\t')[0].Trim();
-                ldummy = lline.Split('\t')[1].Trim();
-                if (lstring == "VoltDivCH2.text")
+                lkey = lline.Split('\t')[0].Trim();
+                lvalue = lline.Split('\t')[1].Trim();
+                if (lkey == "VoltDivCH2.text")
                 {
-                    comboBoxVoltDivCH2.Text = ldummy;
+                    comboBoxVoltDivCH2.Text = lvalue;
                 }
                 lline = FileSystem.LineInput(5);
-                lstring = lline.Split('\t')[0].Trim();
-                ldummy = lline.Split('\t')[1].Trim();
-                if (lstring == "PositionmV1")
+                lkey = lline.Split('\t')[0].Trim();
+                lvalue = lline.Split('\t')[1].Trim();
+                if (lkey == "PositionmV1")
                 {
-                    textBoxPositionmV1.Text = ldummy;
+                    textBoxPositionmV1.Text = lvalue;
                 }
                 lline = FileSystem.LineInput(5);
-                lstring = lline.Split('\t')[0].Trim();
-                ldummy = lline.Split('\t')[1].Trim();
-                if (lstring == "PositionmV2")
+                lkey = lline.Split('\t')[0].Trim();
+                lvalue = lline.Split('\t')[1].Trim();
+                if (lkey == "PositionmV2")
                 {
-                    textBoxPositionmV2.Text = ldummy;
+                    textBoxPositionmV2.Text = lvalue;
                 }
                 lline = FileSystem.LineInput(5);
-                lstring = lline.Split('\t')[0].Trim();
-                ldummy = lline.Split('\t')[1].Trim();
-                if (lstring == "ProbeAttenCH1")
+                lkey = lline.Split('\t')[0].Trim();
+                lvalue = lline.Split('\t')[1].Trim();
+                if (lkey == "ProbeAttenCH1")
                 {
-                    textBoxProbeAttenCH1.Text = ldummy;
+                    textBoxProbeAttenCH1.Text = lvalue;
                 }
 
                 lline = FileSystem.LineInput(5);
-                lstring = lline.Split('\t')[0].Trim();
-                ldummy = lline.Split('\t')[1].Trim();
-                if (lstring == "ProbeAttenCH2")
+                lkey = lline.Split('\t')[0].Trim();
+                lvalue = lline.Split('\t')[1].Trim();
+                if (lkey == "ProbeAttenCH2")
                 {
-                    textBoxProbeAttenCH2.Text = ldummy;
+                    textBoxProbeAttenCH2.Text = lvalue;
                 }
                 lline = FileSystem.LineInput(5);
-                lstring = lline.Split('\t')[0].Trim();
-                ldummy = lline.Split('\t')[1].Trim();
-                if (lstring == "TimeDiv.text")
+                lkey = lline.Split('\t')[0].Trim();
+                lvalue = lline.Split('\t')[1].Trim();
+                if (lkey == "TimeDiv.text")
                 {
                     // If the text matches a combo item, this can raise SelectedIndexChanged, which
                     // rescales the time base during loading.
-                    comboBoxTimeDiv.Text = ldummy;
+                    comboBoxTimeDiv.Text = lvalue;
                 }
                 lline = FileSystem.LineInput(5);
-                lstring = lline.Split('\t')[0].Trim();
-                ldummy = lline.Split('\t')[1].Trim();
-                if (lstring == "HorizDelay.text")
+                lkey = lline.Split('\t')[0].Trim();
+                lvalue = lline.Split('\t')[1].Trim();
+                if (lkey == "HorizDelay.text")
                 {
-                    textBoxHorizontalDelayps.Text = ldummy;
+                    textBoxHorizontalDelayps.Text = lvalue;
                 }
                 lline = FileSystem.LineInput(5);
-                lstring = lline.Split('\t')[0].Trim();
-                ldummy = lline.Split('\t')[1].Trim();
-                if (lstring == "HorizPosManual.Value")
+                lkey = lline.Split('\t')[0].Trim();
+                lvalue = lline.Split('\t')[1].Trim();
+                if (lkey == "HorizPosManual.Value")
                 {
                     lbool = false;
                     // Accepts "True"/"False" or a number, where any nonzero number reads as true.
                     // Text that is neither throws and ends the load.
-                    radioButtonHorizontalManual.Checked = bool.TryParse(ldummy, out lbool) ? lbool : Convert.ToBoolean(double.Parse(ldummy));
+                    radioButtonHorizontalManual.Checked = bool.TryParse(lvalue, out lbool) ? lbool : Convert.ToBoolean(double.Parse(lvalue));
                 }
                 lline = FileSystem.LineInput(5);
-                lstring = lline.Split('\t')[0].Trim();
-                ldummy = lline.Split('\t')[1].Trim();
+                lkey = lline.Split('\t')[0].Trim();
+                lvalue = lline.Split('\t')[1].Trim();
                 // Setting a radio button to true can clear its siblings in the same container. The
                 // last true among the three HorizPos lines is the one that remains.
-                if (lstring == "HorizPos10.Value")
+                if (lkey == "HorizPos10.Value")
                 {
-                    radioButtonHorizontal10.Checked = bool.TryParse(ldummy, out lbool) ? lbool : Convert.ToBoolean(double.Parse(ldummy));
+                    radioButtonHorizontal10.Checked = bool.TryParse(lvalue, out lbool) ? lbool : Convert.ToBoolean(double.Parse(lvalue));
                 }
                 lline = FileSystem.LineInput(5);
-                lstring = lline.Split('\t')[0].Trim();
-                ldummy = lline.Split('\t')[1].Trim();
-                if (lstring == "HorizPos50.Value")
+                lkey = lline.Split('\t')[0].Trim();
+                lvalue = lline.Split('\t')[1].Trim();
+                if (lkey == "HorizPos50.Value")
                 {
-                    radioButtonHorizontal50.Checked = bool.TryParse(ldummy, out lbool) ? lbool : Convert.ToBoolean(double.Parse(ldummy));
+                    radioButtonHorizontal50.Checked = bool.TryParse(lvalue, out lbool) ? lbool : Convert.ToBoolean(double.Parse(lvalue));
                 }
                 lline = FileSystem.LineInput(5);
-                lstring = lline.Split('\t')[0].Trim();
-                ldummy = lline.Split('\t')[1].Trim();
-                if (lstring == "InputDelaylineCH1.Value")
+                lkey = lline.Split('\t')[0].Trim();
+                lvalue = lline.Split('\t')[1].Trim();
+                if (lkey == "InputDelaylineCH1.Value")
                 {
                     // Whole picoseconds. A fractional value is rounded by Convert.ToInt32 to the
                     // nearest even integer on a .5 tie.
-                    InputDelayLInepsCH1 = Convert.ToInt32(double.Parse(ldummy));
+                    InputDelayLInepsCH1 = Convert.ToInt32(double.Parse(lvalue));
                 }
                 lline = FileSystem.LineInput(5);
-                lstring = lline.Split('\t')[0].Trim();
-                ldummy = lline.Split('\t')[1].Trim();
-                if (lstring == "InputDelaylineCH2.Value")
+                lkey = lline.Split('\t')[0].Trim();
+                lvalue = lline.Split('\t')[1].Trim();
+                if (lkey == "InputDelaylineCH2.Value")
                 {
-                    InputDelayLInepsCH2 = Convert.ToInt32(double.Parse(ldummy));
+                    InputDelayLInepsCH2 = Convert.ToInt32(double.Parse(lvalue));
                 }
                 lline = FileSystem.LineInput(5);
-                lstring = lline.Split('\t')[0].Trim();
-                ldummy = lline.Split('\t')[1].Trim();
-                if (lstring == "ProbePropDelayCH1.Value")
+                lkey = lline.Split('\t')[0].Trim();
+                lvalue = lline.Split('\t')[1].Trim();
+                if (lkey == "ProbePropDelayCH1.Value")
                 {
-                    ProbePropagationDelaypsCH1 = Convert.ToInt32(double.Parse(ldummy));
+                    ProbePropagationDelaypsCH1 = Convert.ToInt32(double.Parse(lvalue));
                 }
                 lline = FileSystem.LineInput(5);
-                lstring = lline.Split('\t')[0].Trim();
-                ldummy = lline.Split('\t')[1].Trim();
-                if (lstring == "ProbePropDelayCH2.Value")
+                lkey = lline.Split('\t')[0].Trim();
+                lvalue = lline.Split('\t')[1].Trim();
+                if (lkey == "ProbePropDelayCH2.Value")
                 {
-                    ProbePropagationDelaypsCH2 = Convert.ToInt32(double.Parse(ldummy));
+                    ProbePropagationDelaypsCH2 = Convert.ToInt32(double.Parse(lvalue));
                 }
                 lline = FileSystem.LineInput(5);
-                lstring = lline.Split('\t')[0].Trim();
-                ldummy = lline.Split('\t')[1].Trim();
-                if (lstring == "checkBoxGridEnable")
+                lkey = lline.Split('\t')[0].Trim();
+                lvalue = lline.Split('\t')[1].Trim();
+                if (lkey == "checkBoxGridEnable")
                 {
-                    checkBoxGridEnable.CheckState = (CheckState)Convert.ToInt32(double.Parse(ldummy));
+                    checkBoxGridEnable.CheckState = (CheckState)Convert.ToInt32(double.Parse(lvalue));
                 }
                 lline = FileSystem.LineInput(5);
-                lstring = lline.Split('\t')[0].Trim();
-                ldummy = lline.Split('\t')[1].Trim();
-                if (lstring == "checkBoxDrawDots")
+                lkey = lline.Split('\t')[0].Trim();
+                lvalue = lline.Split('\t')[1].Trim();
+                if (lkey == "checkBoxDrawDots")
                 {
-                    checkBoxDrawDots.CheckState = (CheckState)Convert.ToInt32(double.Parse(ldummy));
+                    checkBoxDrawDots.CheckState = (CheckState)Convert.ToInt32(double.Parse(lvalue));
                 }
                 lline = FileSystem.LineInput(5);
-                lstring = lline.Split('\t')[0].Trim();
-                ldummy = lline.Split('\t')[1].Trim();
-                if (lstring == "checkBoxPersistance")
+                lkey = lline.Split('\t')[0].Trim();
+                lvalue = lline.Split('\t')[1].Trim();
+                if (lkey == "checkBoxPersistance")
                 {
-                    checkBoxPersistance.CheckState = (CheckState)Convert.ToInt32(double.Parse(ldummy));
+                    checkBoxPersistance.CheckState = (CheckState)Convert.ToInt32(double.Parse(lvalue));
                 }
                 lline = FileSystem.LineInput(5);
-                lstring = lline.Split('\t')[0].Trim();
-                ldummy = lline.Split('\t')[1].Trim();
-                if (lstring == "checkBoxAverage")
+                lkey = lline.Split('\t')[0].Trim();
+                lvalue = lline.Split('\t')[1].Trim();
+                if (lkey == "checkBoxAverage")
                 {
-                    checkBoxAverage.CheckState = (CheckState)Convert.ToInt32(double.Parse(ldummy));
+                    checkBoxAverage.CheckState = (CheckState)Convert.ToInt32(double.Parse(lvalue));
                 }
                 lline = FileSystem.LineInput(5);
-                lstring = lline.Split('\t')[0].Trim();
-                ldummy = lline.Split('\t')[1].Trim();
-                if (lstring == "checkBoxDisplayTrigger")
+                lkey = lline.Split('\t')[0].Trim();
+                lvalue = lline.Split('\t')[1].Trim();
+                if (lkey == "checkBoxDisplayTrigger")
                 {
-                    checkBoxDisplayTrigger.CheckState = (CheckState)Convert.ToInt32(double.Parse(ldummy));
+                    checkBoxDisplayTrigger.CheckState = (CheckState)Convert.ToInt32(double.Parse(lvalue));
                 }
                 lline = FileSystem.LineInput(5);
-                lstring = lline.Split('\t')[0].Trim();
-                ldummy = lline.Split('\t')[1].Trim();
-                if (lstring == "checkBoxTDRoN")
+                lkey = lline.Split('\t')[0].Trim();
+                lvalue = lline.Split('\t')[1].Trim();
+                if (lkey == "checkBoxTDRoN")
                 {
-                    checkBoxTDRoN.CheckState = (CheckState)Convert.ToInt32(double.Parse(ldummy));
+                    checkBoxTDRoN.CheckState = (CheckState)Convert.ToInt32(double.Parse(lvalue));
                 }
                 lline = FileSystem.LineInput(5);
-                lstring = lline.Split('\t')[0].Trim();
-                ldummy = lline.Split('\t')[1].Trim();
-                if (lstring == "checkBoxEyeOn")
+                lkey = lline.Split('\t')[0].Trim();
+                lvalue = lline.Split('\t')[1].Trim();
+                if (lkey == "checkBoxEyeOn")
                 {
-                    checkBoxEyeOn.CheckState = (CheckState)Convert.ToInt32(double.Parse(ldummy));
+                    checkBoxEyeOn.CheckState = (CheckState)Convert.ToInt32(double.Parse(lvalue));
                 }
                 lline = FileSystem.LineInput(5);
-                lstring = lline.Split('\t')[0].Trim();
-                ldummy = lline.Split('\t')[1].Trim();
-                if (lstring == "tabControlCursorChannel")
+                lkey = lline.Split('\t')[0].Trim();
+                lvalue = lline.Split('\t')[1].Trim();
+                if (lkey == "tabControlCursorChannel")
                 {
-                    tabControlCursorChannel.SelectedIndex = (int)Convert.ToUInt32(ldummy);
+                    tabControlCursorChannel.SelectedIndex = (int)Convert.ToUInt32(lvalue);
                 }
                 lline = FileSystem.LineInput(5);
-                lstring = lline.Split('\t')[0].Trim();
-                ldummy = lline.Split('\t')[1].Trim();
-                if (lstring == "tabControlCursor")
+                lkey = lline.Split('\t')[0].Trim();
+                lvalue = lline.Split('\t')[1].Trim();
+                if (lkey == "tabControlCursor")
                 {
-                    tabControlCursor.SelectedIndex = (int)Convert.ToUInt32(ldummy);
+                    tabControlCursor.SelectedIndex = (int)Convert.ToUInt32(lvalue);
                 }
                 lline = FileSystem.LineInput(5);
-                lstring = lline.Split('\t')[0].Trim();
-                ldummy = lline.Split('\t')[1].Trim();
-                if (lstring == "radioButtonMeasureCH1")
+                lkey = lline.Split('\t')[0].Trim();
+                lvalue = lline.Split('\t')[1].Trim();
+                if (lkey == "radioButtonMeasureCH1")
                 {
-                    radioButtonMeasureCH1.Checked = bool.TryParse(ldummy, out lbool) ? lbool : Convert.ToBoolean(double.Parse(ldummy));
+                    radioButtonMeasureCH1.Checked = bool.TryParse(lvalue, out lbool) ? lbool : Convert.ToBoolean(double.Parse(lvalue));
                 }
                 lline = FileSystem.LineInput(5);
-                lstring = lline.Split('\t')[0].Trim();
-                ldummy = lline.Split('\t')[1].Trim();
-                if (lstring == "radioButtonMeasureCH2")
+                lkey = lline.Split('\t')[0].Trim();
+                lvalue = lline.Split('\t')[1].Trim();
+                if (lkey == "radioButtonMeasureCH2")
                 {
-                    radioButtonMeasureCH2.Checked = bool.TryParse(ldummy, out lbool) ? lbool : Convert.ToBoolean(double.Parse(ldummy));
+                    radioButtonMeasureCH2.Checked = bool.TryParse(lvalue, out lbool) ? lbool : Convert.ToBoolean(double.Parse(lvalue));
                 }
                 lline = FileSystem.LineInput(5);
-                lstring = lline.Split('\t')[0].Trim();
-                ldummy = lline.Split('\t')[1].Trim();
-                if (lstring == "comboBoxMeasureType")
+                lkey = lline.Split('\t')[0].Trim();
+                lvalue = lline.Split('\t')[1].Trim();
+                if (lkey == "comboBoxMeasureType")
                 {
-                    comboBoxMeasureType.Text = ldummy;
+                    comboBoxMeasureType.Text = lvalue;
                 }
                 lline = FileSystem.LineInput(5);
-                lstring = lline.Split('\t')[0].Trim();
-                ldummy = lline.Split('\t')[1].Trim();
-                if (lstring == "comboBoxMeasureLocation")
+                lkey = lline.Split('\t')[0].Trim();
+                lvalue = lline.Split('\t')[1].Trim();
+                if (lkey == "comboBoxMeasureLocation")
                 {
-                    comboBoxMeasureLocation.Text = ldummy;
+                    comboBoxMeasureLocation.Text = lvalue;
                 }
                 lline = FileSystem.LineInput(5);
-                lstring = lline.Split('\t')[0].Trim();
-                ldummy = lline.Split('\t')[1].Trim();
-                if (lstring == "measureCH1pos1")
+                lkey = lline.Split('\t')[0].Trim();
+                lvalue = lline.Split('\t')[1].Trim();
+                if (lkey == "measureCH1pos1")
                 {
                     // Stored as raw text with no validation.
-                    measureCH1pos1 = ldummy;
+                    measureCH1pos1 = lvalue;
                 }
                 lline = FileSystem.LineInput(5);
-                lstring = lline.Split('\t')[0].Trim();
-                ldummy = lline.Split('\t')[1].Trim();
-                if (lstring == "measureCH1pos2")
+                lkey = lline.Split('\t')[0].Trim();
+                lvalue = lline.Split('\t')[1].Trim();
+                if (lkey == "measureCH1pos2")
                 {
-                    measureCH1pos2 = ldummy;
+                    measureCH1pos2 = lvalue;
                 }
                 lline = FileSystem.LineInput(5);
-                lstring = lline.Split('\t')[0].Trim();
-                ldummy = lline.Split('\t')[1].Trim();
-                if (lstring == "measureCH1pos3")
+                lkey = lline.Split('\t')[0].Trim();
+                lvalue = lline.Split('\t')[1].Trim();
+                if (lkey == "measureCH1pos3")
                 {
-                    measureCH1pos3 = ldummy;
+                    measureCH1pos3 = lvalue;
                 }
                 lline = FileSystem.LineInput(5);
-                lstring = lline.Split('\t')[0].Trim();
-                ldummy = lline.Split('\t')[1].Trim();
-                if (lstring == "measureCH1pos4")
+                lkey = lline.Split('\t')[0].Trim();
+                lvalue = lline.Split('\t')[1].Trim();
+                if (lkey == "measureCH1pos4")
                 {
-                    measureCH1pos4 = ldummy;
+                    measureCH1pos4 = lvalue;
                 }
                 lline = FileSystem.LineInput(5);
-                lstring = lline.Split('\t')[0].Trim();
-                ldummy = lline.Split('\t')[1].Trim();
-                if (lstring == "measureCH2pos1")
+                lkey = lline.Split('\t')[0].Trim();
+                lvalue = lline.Split('\t')[1].Trim();
+                if (lkey == "measureCH2pos1")
                 {
-                    measureCH2pos1 = ldummy;
+                    measureCH2pos1 = lvalue;
                 }
                 lline = FileSystem.LineInput(5);
-                lstring = lline.Split('\t')[0].Trim();
-                ldummy = lline.Split('\t')[1].Trim();
-                if (lstring == "measureCH2pos2")
+                lkey = lline.Split('\t')[0].Trim();
+                lvalue = lline.Split('\t')[1].Trim();
+                if (lkey == "measureCH2pos2")
                 {
-                    measureCH2pos2 = ldummy;
+                    measureCH2pos2 = lvalue;
                 }
                 lline = FileSystem.LineInput(5);
-                lstring = lline.Split('\t')[0].Trim();
-                ldummy = lline.Split('\t')[1].Trim();
-                if (lstring == "measureCH2pos3")
+                lkey = lline.Split('\t')[0].Trim();
+                lvalue = lline.Split('\t')[1].Trim();
+                if (lkey == "measureCH2pos3")
                 {
-                    measureCH2pos3 = ldummy;
+                    measureCH2pos3 = lvalue;
                 }
                 lline = FileSystem.LineInput(5);
-                lstring = lline.Split('\t')[0].Trim();
-                ldummy = lline.Split('\t')[1].Trim();
-                if (lstring == "measureCH2pos4")
+                lkey = lline.Split('\t')[0].Trim();
+                lvalue = lline.Split('\t')[1].Trim();
+                if (lkey == "measureCH2pos4")
                 {
-                    measureCH2pos4 = ldummy;
+                    measureCH2pos4 = lvalue;
                 }
                 lline = FileSystem.LineInput(5);
-                lstring = lline.Split('\t')[0].Trim();
-                ldummy = lline.Split('\t')[1].Trim();
-                if (lstring == "enableCH1Vpp")
+                lkey = lline.Split('\t')[0].Trim();
+                lvalue = lline.Split('\t')[1].Trim();
+                if (lkey == "enableCH1Vpp")
                 {
-                    enableCH1Vpp = bool.TryParse(ldummy, out lbool) ? lbool : Convert.ToBoolean(double.Parse(ldummy));
+                    enableCH1Vpp = bool.TryParse(lvalue, out lbool) ? lbool : Convert.ToBoolean(double.Parse(lvalue));
                 }
 
                 lline = FileSystem.LineInput(5);
-                lstring = lline.Split('\t')[0].Trim();
-                ldummy = lline.Split('\t')[1].Trim();
-                if (lstring == "enableChh1tRise")
+                lkey = lline.Split('\t')[0].Trim();
+                lvalue = lline.Split('\t')[1].Trim();
+                if (lkey == "enableChh1tRise")
                 {
-                    enableChh1tRise = bool.TryParse(ldummy, out lbool) ? lbool : Convert.ToBoolean(double.Parse(ldummy));
+                    enableChh1tRise = bool.TryParse(lvalue, out lbool) ? lbool : Convert.ToBoolean(double.Parse(lvalue));
                 }
                 lline = FileSystem.LineInput(5);
-                lstring = lline.Split('\t')[0].Trim();
-                ldummy = lline.Split('\t')[1].Trim();
-                if (lstring == "enableChh1tFall")
+                lkey = lline.Split('\t')[0].Trim();
+                lvalue = lline.Split('\t')[1].Trim();
+                if (lkey == "enableChh1tFall")
                 {
-                    enableChh1tFall = bool.TryParse(ldummy, out lbool) ? lbool : Convert.ToBoolean(double.Parse(ldummy));
+                    enableChh1tFall = bool.TryParse(lvalue, out lbool) ? lbool : Convert.ToBoolean(double.Parse(lvalue));
                 }
                 lline = FileSystem.LineInput(5);
-                lstring = lline.Split('\t')[0].Trim();
-                ldummy = lline.Split('\t')[1].Trim();
-                if (lstring == "enableChh2tRise")
+                lkey = lline.Split('\t')[0].Trim();
+                lvalue = lline.Split('\t')[1].Trim();
+                if (lkey == "enableChh2tRise")
                 {
-                    enableChh2tRise = bool.TryParse(ldummy, out lbool) ? lbool : Convert.ToBoolean(double.Parse(ldummy));
+                    enableChh2tRise = bool.TryParse(lvalue, out lbool) ? lbool : Convert.ToBoolean(double.Parse(lvalue));
                 }
                 lline = FileSystem.LineInput(5);
-                lstring = lline.Split('\t')[0].Trim();
-                ldummy = lline.Split('\t')[1].Trim();
-                if (lstring == "enableChh2tFall")
+                lkey = lline.Split('\t')[0].Trim();
+                lvalue = lline.Split('\t')[1].Trim();
+                if (lkey == "enableChh2tFall")
                 {
-                    enableChh2tFall = bool.TryParse(ldummy, out lbool) ? lbool : Convert.ToBoolean(double.Parse(ldummy));
+                    enableChh2tFall = bool.TryParse(lvalue, out lbool) ? lbool : Convert.ToBoolean(double.Parse(lvalue));
                 }
 
                 lline = FileSystem.LineInput(5);
-                lstring = lline.Split('\t')[0].Trim();
-                ldummy = lline.Split('\t')[1].Trim();
-                if (lstring == "enableCH2Vpp")
+                lkey = lline.Split('\t')[0].Trim();
+                lvalue = lline.Split('\t')[1].Trim();
+                if (lkey == "enableCH2Vpp")
                 {
-                    enableCH2Vpp = bool.TryParse(ldummy, out lbool) ? lbool : Convert.ToBoolean(double.Parse(ldummy));
+                    enableCH2Vpp = bool.TryParse(lvalue, out lbool) ? lbool : Convert.ToBoolean(double.Parse(lvalue));
                 }
                 lline = FileSystem.LineInput(5);
-                lstring = lline.Split('\t')[0].Trim();
-                ldummy = lline.Split('\t')[1].Trim();
-                if (lstring == "enableCH1Frequency")
+                lkey = lline.Split('\t')[0].Trim();
+                lvalue = lline.Split('\t')[1].Trim();
+                if (lkey == "enableCH1Frequency")
                 {
-                    enableCH1Frequency = bool.TryParse(ldummy, out lbool) ? lbool : Convert.ToBoolean(double.Parse(ldummy));
+                    enableCH1Frequency = bool.TryParse(lvalue, out lbool) ? lbool : Convert.ToBoolean(double.Parse(lvalue));
                 }
                 lline = FileSystem.LineInput(5);
-                lstring = lline.Split('\t')[0].Trim();
-                ldummy = lline.Split('\t')[1].Trim();
-                if (lstring == "enableCH2Frequency")
+                lkey = lline.Split('\t')[0].Trim();
+                lvalue = lline.Split('\t')[1].Trim();
+                if (lkey == "enableCH2Frequency")
                 {
-                    enableCH2Frequency = bool.TryParse(ldummy, out lbool) ? lbool : Convert.ToBoolean(double.Parse(ldummy));
+                    enableCH2Frequency = bool.TryParse(lvalue, out lbool) ? lbool : Convert.ToBoolean(double.Parse(lvalue));
                 }
                 lline = FileSystem.LineInput(5);
-                lstring = lline.Split('\t')[0].Trim();
-                ldummy = lline.Split('\t')[1].Trim();
-                if (lstring == "ColorCH1")
+                lkey = lline.Split('\t')[0].Trim();
+                lvalue = lline.Split('\t')[1].Trim();
+                if (lkey == "ColorCH1")
                 {
                     // Last key read. Any lines after it in the file are ignored.
-                    ColorCH1 = RGBStringToColor(ldummy);
+                    ColorCH1 = RGBStringToColor(lvalue);
                 }
                 FileSystem.FileClose(5);
                 // The status text is updated only when every line loaded without an exception.
