@@ -230,10 +230,10 @@ namespace CYSABEX
 
 
             // Newtron Scale factor
-            double dblFSADCINmV1 = 1024 / Module1.fsadcinmv1;
+            double pixelsPerMiliVoltCH1 = 1024 / Module1.fsadcinmv1;
 
             // Y CH1 Scaled Position vertical 512 Pixels
-            ch1PosPixels512p = 256 - Convert.ToInt32(ch1PosMiliVolts * dblFSADCINmV1);
+            ch1PosPixels512p = 256 - Convert.ToInt32(ch1PosMiliVolts * pixelsPerMiliVoltCH1);
 
             // Limit Min at 0
             if (ch1PosPixels512p < 0)
@@ -260,7 +260,7 @@ namespace CYSABEX
                 sumOfCH1andTriggerPosMiliVolts = ch1PosMiliVolts + trigPosMiliVolts;
 
                 // Y CH1 Scaled Position vertical 512 Pixels
-                trigPosPixels512p = 256 - Convert.ToInt32(sumOfCH1andTriggerPosMiliVolts * dblFSADCINmV1);
+                trigPosPixels512p = 256 - Convert.ToInt32(sumOfCH1andTriggerPosMiliVolts * pixelsPerMiliVoltCH1);
 
                 labelTextTriggerVertical.Top = trigPosPixels512p + GridLocationTop - pixelOffsetCharHaight;
 
