@@ -541,7 +541,6 @@ namespace CYSABEX
         public void InitializeUSBDevices()
         {
             DS800_usbhandle = default;
-            new USBXpress();
             int deviceCount = 0;
             int numDevices = USBXpress.SI_GetNumDevices(ref deviceCount);
             // SI_GetNumDevices returns SI_SUCCESS (0) on success; a nonzero status or a count
